@@ -818,11 +818,11 @@ namespace UnityProServer
 
 		/// <summary>
 		/// SuppressFinalize stops the runtime from running the finalizer again once Dispose has run
-		/// Finalize.
+		/// the clean-up.
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			Cleanup();
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -104,5 +104,12 @@ namespace UnityProServer
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(48)]
 		void DisplayStartForMultiWriter([In][MarshalAs(UnmanagedType.BStr)] string bstrComandLine, [In] int lDisplayPopupWarning = 1);
+		/// <summary>
+		/// The indexed Project property: the open project, for the access mode given as index.
+		/// </summary>
+		[DispId(1)]
+		[SpecialName]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		Project get_Project([In] int lIndex);
 	}
 }

@@ -25,6 +25,8 @@ namespace UnityProServer
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(7)]
 		void Change([MarshalAs(UnmanagedType.BStr)][In] string NewPartNumber, [In][MarshalAs(UnmanagedType.BStr)] string NewVersion);
+		[DispId(3)]
+		Cpu Cpu { [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
 }

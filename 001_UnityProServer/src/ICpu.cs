@@ -24,6 +24,8 @@ namespace UnityProServer
 		[DispId(8)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void CloseEditorControl([MarshalAs(UnmanagedType.BStr)] string bstrHMIRWPasswrd);
+		[DispId(1)]
+		string Family { [return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
 
 }

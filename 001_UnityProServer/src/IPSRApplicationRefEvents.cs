@@ -87,7 +87,7 @@ namespace UnityProServer
         /// The out-parameter counterpart of SetDisplayPosition.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void GetDisplayPosition(out int plLeft, out int plTop, out int plRight, out int plBottom, out int piShowSate);
+        void GetDisplayPosition(ref int plLeft, ref int plTop, ref int plRight, ref int plBottom, ref int piShowSate);
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Build();

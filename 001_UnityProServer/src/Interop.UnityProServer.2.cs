@@ -141,6 +141,19 @@ namespace UnityProServer
         [TypeLibFuncAttribute(TypeLibFuncFlags.FRestricted)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern Application GetInternalApp([In()] [MarshalAs(UnmanagedType.BStr)] string bstrPassWord);
+
+        public virtual extern event IPSRApplicationRefEvents_NoMoreClientsEventHandler NoMoreClients;
+        public virtual extern event IPSRApplicationRefEvents_ShowHMIEventHandler ShowHMI;
+        public virtual extern event IPSRApplicationRefEvents_CloseProjectEventHandler CloseProject;
+        public virtual extern event IPSRApplicationRefEvents_SetDisplayPositionEventHandler SetDisplayPosition;
+        public virtual extern event IPSRApplicationRefEvents_GetDisplayPositionEventHandler GetDisplayPosition;
+        public virtual extern event IPSRApplicationRefEvents_BuildEventHandler Build;
+        public virtual extern event IPSRApplicationRefEvents_ReBuildAllEventHandler ReBuildAll;
+        public virtual extern event IPSRApplicationRefEvents_AnalyzeEventHandler Analyze;
+        public virtual extern event IPSRApplicationRefEvents_CloseEditorEventHandler CloseEditor;
+        public virtual extern event IPSRApplicationRefEvents_DisplayEditorEventHandler DisplayEditor;
+        public virtual extern event IPSRApplicationRefEvents_GetOutpuSheetContentsAsStringEventHandler GetOutpuSheetContentsAsString;
+        public virtual extern event IPSRApplicationRefEvents_ShowHMIForMultiWriterEventHandler ShowHMIForMultiWriter;
     }
 
     [ComImportAttribute()]
@@ -165,6 +178,18 @@ namespace UnityProServer
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     public class ProjectClass : IProject2, Project {
+        [DispId(2)]
+        public virtual extern UnityProServer.Program Program { [return: MarshalAs(UnmanagedType.Interface)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(3)]
+        public virtual extern UnityProServer.Ddts Ddts { [return: MarshalAs(UnmanagedType.Interface)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(4)]
+        public virtual extern UnityProServer.Variables Variables { [return: MarshalAs(UnmanagedType.Interface)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(5)]
+        public virtual extern UnityProServer.Configuration Configuration { [return: MarshalAs(UnmanagedType.Interface)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
         
         /// <summary>
         /// The version string is the return value while the four numeric parts come back through

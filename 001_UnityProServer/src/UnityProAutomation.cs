@@ -78,6 +78,10 @@ namespace UnityProServer
         [DispId(11)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Export([MarshalAs(UnmanagedType.BStr)] [In] string FileNameToExport, [Optional] [DefaultParameterValue(0)] [In] int ExportOption);
+        [DispId(0)]
+        string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(1)]
+        ISections Sections { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
     /// <summary>

@@ -1,0 +1,7 @@
+#!/usr/bin/env bash
+# Builds the solution and runs every test under Mono and a virtual X display.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build -nologo -v q
+export MONO_IOMAP=all
+xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Tests.dll -noshadow
