@@ -844,7 +844,7 @@ namespace WadeEditor
 
             // The enum order fixes the order of the structure members. This must match the MW
             // layout that the variables export computes from the same enum.
-            for (WorkerEnum i = WorkerEnum.EN_None; i < WorkerEnum.EN_LastMember; i++)
+            for (WorkerEnum i = WorkerEnum.EN_None; i < WorkerEnum.EN_Last; i++)
             {
                 switch (i)
                 {
@@ -934,7 +934,7 @@ namespace WadeEditor
                 CStation.CDoublePoints dp;
                 CStation.CDoubleCommands dc;
 
-                for (WorkerEnum i = WorkerEnum.EN_None; i < WorkerEnum.EN_LastMember; i++)
+                for (WorkerEnum i = WorkerEnum.EN_None; i < WorkerEnum.EN_Last; i++)
                 {
                     switch (i)
                     {
@@ -3716,7 +3716,7 @@ namespace WadeEditor
 
             // The enum order decides the order of the variables in the file and also which MW base
             // each type takes from nObjMW.
-            for (WorkerEnum i = WorkerEnum.EN_None; i < WorkerEnum.EN_LastMember; i++)
+            for (WorkerEnum i = WorkerEnum.EN_None; i < WorkerEnum.EN_Last; i++)
             {
                 switch (i)
                 {

@@ -8,7 +8,6 @@ using System.IO;
 using System.Media;
 using System.Windows.Forms;
 using System.Xml;
-using UnityPro;
 using WadeEditor.Properties;
 using UnityProBroker;
 
@@ -947,5 +946,89 @@ namespace WadeEditor
                 WEMDoubleCommandsUpdateData(bReject, ref station, ref sender, ref evt);
             }
         }
+
+        #region reading back the variables of the configuration file
+
+        /// <summary>
+        /// The six columns every variables table starts with; the grid shows them read-only and
+        /// the build fills them.
+        /// </summary>
+        private static void WEMPutCommonColumns(DataTable dt)
+        {
+            dt.Columns.Add(new DataColumn("Name"));
+            dt.Columns.Add(new DataColumn("Type", typeof(string)));
+            dt.Columns.Add(new DataColumn("INOUT", typeof(string)));
+            dt.Columns.Add(new DataColumn("Internal", typeof(string)));
+            dt.Columns.Add(new DataColumn("Q. bits", typeof(string)));
+            dt.Columns.Add(new DataColumn("External", typeof(string)));
+        }
+
+        /// <summary>
+        /// Reads the group element sGroup (single_points, single_commands, double_points or
+        /// double_commands) of a station's variables: name, state texts and comment of each.
+        /// </summary>
+        private static DataTable WEMReadDigitalPoints(XmlReader xmlReader, string sGroup)
+        {
+            DataTable dt = new DataTable();
+            WEMPutCommonColumns(dt);
+            dt.Columns.Add(new DataColumn("State0", typeof(string)));
+            dt.Columns.Add(new DataColumn("State1", typeof(string)));
+            dt.Columns.Add(new DataColumn("Comment", typeof(string)));
+            return WEMReadVariablesGroup(xmlReader, sGroup, dt, "state0_text", "State0", "state1_text", "State1", "comment", "Comment");
+        }
+
+        private static DataTable WEMReadMeasured(XmlReader xmlReader)
+        {
+            DataTable dt = new DataTable();
+            WEMPutCommonColumns(dt);
+            dt.Columns.Add(new DataColumn("Unit", typeof(string)));
+            dt.Columns.Add(new DataColumn("Comment", typeof(string)));
+            return WEMReadVariablesGroup(xmlReader, "measured", dt, "measurement_unit", "Unit", "comment", "Comment");
+        }
+
+        private static DataTable WEMReadSetPoints(XmlReader xmlReader)
+        {
+            DataTable dt = new DataTable();
+            WEMPutCommonColumns(dt);
+            dt.Columns.Add(new DataColumn("Comment", typeof(string)));
+            return WEMReadVariablesGroup(xmlReader, "set_points", dt, "comment", "Comment");
+        }
+
+        private static DataTable WEMReadIntegratedTotals(XmlReader xmlReader)
+        {
+            DataTable dt = new DataTable();
+            WEMPutCommonColumns(dt);
+            dt.Columns.Add(new DataColumn("Comment", typeof(string)));
+            return WEMReadVariablesGroup(xmlReader, "integrated_totals", dt, "comment", "Comment");
+        }
+
+        /// <summary>
+        /// Moves forward to the group element and adds a row per "variable" child: its name, and
+        /// each attribute of the (attribute, column) pairs into its column. The reader is left on
+        /// the group's end, so the next group can be read from there.
+        /// </summary>
+        private static DataTable WEMReadVariablesGroup(XmlReader xmlReader, string sGroup, DataTable dt, params string[] attributesAndColumns)
+        {
+            if (!xmlReader.ReadToFollowing(sGroup) || xmlReader.IsEmptyElement)
+            {
+                return dt;
+            }
+            using (XmlReader group = xmlReader.ReadSubtree())
+            {
+                while (group.ReadToFollowing("variable"))
+                {
+                    DataRow row = dt.NewRow();
+                    row["Name"] = group.GetAttribute("name");
+                    for (int i = 0; i + 1 < attributesAndColumns.Length; i += 2)
+                    {
+                        row[attributesAndColumns[i + 1]] = group.GetAttribute(attributesAndColumns[i]) ?? "";
+                    }
+                    dt.Rows.Add(row);
+                }
+            }
+            return dt;
+        }
+
+        #endregion
     }
 }

@@ -6,9 +6,7 @@ using System.Drawing;
 using System.Data;
 
 using Logger;
-using CETStyle;
-using WadeEditor.CBuilder;
-using SERBWR;
+using static WadeEditor.CBuilder;
 
 namespace WadeEditor
 {

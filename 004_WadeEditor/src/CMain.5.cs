@@ -667,6 +667,8 @@ namespace WadeEditor
                 {
                     lang = "en";
                 }
+                // Nothing stored in the registry yet: the LCID follows the default language.
+                m_sLCID = lang.Equals("de", StringComparison.OrdinalIgnoreCase) ? "1031" : "1033";
             }
 
             //get arguments given at application start

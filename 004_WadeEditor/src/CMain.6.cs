@@ -16,6 +16,8 @@ using SolviZa;
 
 namespace WadeEditor
 {
+    using AboutBox = SolviZa.AboutBox;
+
     #region class CMain
 
     public partial class CMain : Form
@@ -239,46 +241,6 @@ namespace WadeEditor
         }
         #endregion
 
-        #region member declaration
-
-        private ToolStripMenuItem miFileSave;
-        private ToolStripStatusLabel sbClockField;
-        private ToolStripMenuItem miFileSaveAs;
-        private TableLayoutPanel tblPanel;
-        private ToolStripButton btnSave;
-        private SplitContainer splitContainer2;
-        private TreeView tvProject;
-        private TextBox tbOutput;
-        private DataGridView dgvVarsEdit;
-        private HelpProvider helpProvider;
-        private TabControl tabControl1;
-        private TabPage tabPage1;
-        private TabPage tabPage2;
-        private System.ComponentModel.BackgroundWorker backgroundWorker;
-        public static List<CSystemData> m_SystemDatas;
-
-        // *** standard attributes
-        private bool m_dirty;
-        private bool m_bExists;
-        private string m_filename;
-        private OpenFileDialog m_openFileDialog1;
-        private SaveFileDialog m_saveFileDialog1;
-
-        // *** WADE specific members
-        private CProject m_Project;
-        private CBasics m_Basics;
-
-        // *** tree nodes
-        private TreeNode m_ActiveTreeNode;
-        private string m_TreeNodePrevName;
-
-        private int[,] m_VarsEditorColumnsWidth;
-        private int[] m_VarsEditorColumns1to6;
-
-        // *** hilfesystem
-        public static HelpProvider publicHelpProvider;
-
-        #endregion
 
         #region UI Functions
 
@@ -758,7 +720,7 @@ namespace WadeEditor
             strFirstName, strCompanyName, String.Empty, WadeEditor.Properties.Settings.Default.Partnumber,
             null, strRegInfo, String.Empty,
             EndUserLicenceAgreement, ueberspielrechteWeltweit,
-            ButtonStatus.BUTTON_ENABLED); 
+            ButtonStatus.ButtonEnable); 
             a.OnClickRegisterButton += new AboutBox.RegisteredHandler(RegisteredEventHandler);
             a.ShowDialog();
             // Dispose runs after the modal dialog returns, so the handler attached above lives
@@ -855,40 +817,31 @@ namespace WadeEditor
         #endregion
 
         /// <summary>
-        /// The captions are drawn over the first two tab rectangles, so both tabs must exist when
-        /// this runs.
+        /// Draws the caption of the tab being drawn over its rectangle.
         /// </summary>
         void tabControl1_DrawItem(object sender, DrawItemEventArgs e)
         {
-            RectangleF tab0 = tabControl1.GetTabRect(0);
-            RectangleF tab1 = tabControl1.GetTabRect(1);
+            RectangleF tab0 = tabControl1.GetTabRect(e.Index);
 
             Graphics g = e.Graphics;
             Pen p = new Pen(Color.Black);
             Font f = new Font(tabControl1.Font.Name, tabControl1.Font.Size, FontStyle.Bold);
             SolidBrush b = new SolidBrush(Color.Black);
-            g.DrawString(WEMGetString("Configuration"), f, b, tab0);
-            g.DrawString(WEMGetString("Variables"), f, b, tab1);
+            g.DrawString(tabControl1.TabPages[e.Index].Text, f, b, tab0);
         }
 
         /// <summary>
-        /// The splash is kept in front every 3 seconds until cancellation is requested, so closing
-        /// can lag the cancel by up to 3 seconds.
+        /// The splash (on its own thread) stays until cancellation is requested, then closes.
         /// </summary>
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            SplashWnd splash = new SplashWnd();
-            splash.StartPosition = FormStartPosition.CenterScreen;
-            splash.Show();
-            splash.BringToFront();
-            Application.DoEvents();
+            SplashScreenZallanex.Show(0, Application.ProductName, Application.ProductVersion, null, null, null, Color.Empty, false);
             do
             {
-                splash.BringToFront();
-                Thread.Sleep(3000);
+                Thread.Sleep(100);
             } while (!backgroundWorker.CancellationPending);
             e.Cancel = true;
-            splash.Close();
+            SplashScreenZallanex.CloseForm();
         }
 
         #region Single Points

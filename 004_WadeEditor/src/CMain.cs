@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using System.Timers;
 
 
-using WadeEditor.WEDynForms;
 
-using Root;
 
 namespace WadeEditor
 {

@@ -70,12 +70,12 @@ namespace WadeEditor
             {
                 if (m_UProject != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_UProject);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(m_UProject)) System.Runtime.InteropServices.Marshal.ReleaseComObject(m_UProject);
                     m_UProject = null;
                 }
                 if (m_UApp != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_UApp);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(m_UApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(m_UApp);
                     m_UApp = null;
                 }
                 // GC.Collect runs after the explicit releases so that any leftover runtime
@@ -330,7 +330,7 @@ namespace WadeEditor
             {
                 if (m_UProject != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_UProject);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(m_UProject)) System.Runtime.InteropServices.Marshal.ReleaseComObject(m_UProject);
                     m_UProject = null;
                 }
             }
@@ -346,7 +346,7 @@ namespace WadeEditor
             {
                 if (m_UApp != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_UApp);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(m_UApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(m_UApp);
                     m_UApp = null;
                 }
             }
@@ -428,7 +428,7 @@ namespace WadeEditor
 
                     if (library != null)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(library);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(library)) System.Runtime.InteropServices.Marshal.ReleaseComObject(library);
                         library = null;
                     }
                 }

@@ -647,7 +647,7 @@ namespace WadeEditor
                 // Lets pending window messages run so the closed dialog is repainted away before
                 // the caller continues.
                 Thread.Sleep(250);
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
             }
             return bAccept;
 
@@ -727,7 +727,7 @@ namespace WadeEditor
                     m_UAppOption = UAppOptions.OpenStuFile;
 
                     Thread.Sleep(250);
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
                 }
                 else
                 {
@@ -868,7 +868,7 @@ namespace WadeEditor
                     Thread.Sleep(250);
                     // Lets the dialog show the current station and file before the long creation
                     // step blocks the UI.
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
 
                     // An exception here stops the loop, so later stations are skipped and the box
                     // stays checked.

@@ -1,0 +1,25 @@
+using System.Linq;
+using System.Windows.Forms;
+using WadeEditor;
+using Xunit;
+
+namespace Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void FirstStartShowsOneNewStationWithoutTheVariablesTab()
+        {
+            using (var ui = new Ui())
+            {
+                var tree = ui.Find<TreeView>("tvProject");
+                TreeNode stations = tree.Nodes[0].Nodes[1];
+                Assert.Single(stations.Nodes);
+                Assert.Equal("StationTag", stations.Nodes[0].Tag);
+                var tabs = ui.Find<TabControl>("tabControl1");
+                Assert.Equal(new[] { "tabPage1" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Name));
+                Assert.Contains(CMain.WEMGetString("INFO_new_station_created"), ui.Log);
+            }
+        }
+    }
+}

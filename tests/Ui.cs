@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using WadeEditor;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Opens the editor's main window as Program.Main does behind the licence check, on a fresh
+    /// start (default settings, no language in the registry), and finds its parts by name.
+    /// </summary>
+    public sealed class Ui : IDisposable
+    {
+        public readonly CMain Main;
+        public readonly string Folder;
+
+        public Ui(string configFile = null, bool fresh = true)
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "wade-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            if (fresh)
+            {
+                Logger.CLogger.Initialize();
+                WadeEditor.Properties.Settings.Default.Reset();
+                Registry.CurrentUser.DeleteSubKeyTree(CRegistryUtils.ReadCurrentUserLanguageKeyPath(Application.ProductName), false);
+            }
+            if (configFile != null)
+            {
+                WadeEditor.Properties.Settings.Default.WadeConfigFile = configFile;
+            }
+            Main = new CMain();
+            Main.Show();
+            Application.DoEvents();
+        }
+
+        public T Find<T>(string name) where T : class
+        {
+            var control = Main.Controls.Find(name, true).FirstOrDefault();
+            if (control != null)
+            {
+                return (T)(object)control;
+            }
+            return (T)Field(name);
+        }
+
+        /// <summary>A designer field of the window that is not a control (menu items, tool buttons).</summary>
+        public object Field(string name)
+        {
+            return typeof(CMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(Main);
+        }
+
+        public void Click(string name)
+        {
+            ((ToolStripItem)Field(name)).PerformClick();
+            Application.DoEvents();
+        }
+
+        public string Log
+        {
+            get { return Find<TextBox>("tbOutput").Text; }
+        }
+
+        public void Dispose()
+        {
+            typeof(CMain).GetField("m_dirty", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Main, false);
+            foreach (CStation station in Main.WEPProjectData.WEPStationsList)
+            {
+                station.WEPIsDirty = false;
+            }
+            Main.Close();
+            Main.Dispose();
+            Application.DoEvents();
+        }
+    }
+}
