@@ -8,6 +8,13 @@ namespace Tests
     public class StartTests
     {
         [Fact]
+        public void StartEndsWithoutWindowWhenTheLicenceIsRefused()
+        {
+            Assert.Equal(2, Program.Main());
+            Assert.Empty(Application.OpenForms.OfType<CMain>());
+        }
+
+        [Fact]
         public void FirstStartShowsOneNewStationWithoutTheVariablesTab()
         {
             using (var ui = new Ui())
@@ -19,6 +26,21 @@ namespace Tests
                 var tabs = ui.Find<TabControl>("tabControl1");
                 Assert.Equal(new[] { "tabPage1" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Name));
                 Assert.Contains(CMain.WEMGetString("INFO_new_station_created"), ui.Log);
+            }
+        }
+
+        [Fact]
+        public void AboutBoxFromTheHelpMenuShowsTheLicenceAsNotRegistered()
+        {
+            var registration = new CRegistration();
+            Assert.False(registration.IsRegistered());
+            using (var ui = new Ui())
+            {
+                string state = null;
+                string title = Ui.WithDialog(() => ui.Click("aboutToolStripMenuItem"),
+                    box => state = box.Controls.Find("labelLicenseStateValue", true).Single().Text);
+                Assert.Equal(CMain.WEMGetString("NotRegistered"), state);
+                Assert.StartsWith("About", title);
             }
         }
     }

@@ -61,6 +61,32 @@ namespace Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Runs a step that opens a modal dialog: once the dialog is up, inspect reads it and it is
+        /// closed, as a user would after reading it. Returns the dialog's text.
+        /// </summary>
+        public static string WithDialog(Action step, Action<Form> inspect = null)
+        {
+            string title = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    title = dialog.Text;
+                    inspect?.Invoke(dialog);
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            step();
+            timer.Stop();
+            timer.Dispose();
+            return title;
+        }
+
         public string Log
         {
             get { return Find<TextBox>("tbOutput").Text; }
