@@ -18,18 +18,23 @@ namespace Tests
     public sealed class Ui : IDisposable
     {
         public readonly CMain Main;
-        public readonly string Folder;
 
-        public Ui(string configFile = null, bool fresh = true)
+        public static string NewFolder()
         {
-            Folder = Path.Combine(Path.GetTempPath(), "wade-tests", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Folder);
-            if (fresh)
-            {
-                Logger.CLogger.Initialize();
-                WadeEditor.Properties.Settings.Default.Reset();
-                Registry.CurrentUser.DeleteSubKeyTree(CRegistryUtils.ReadCurrentUserLanguageKeyPath(Application.ProductName), false);
-            }
+            string folder = Path.Combine(Path.GetTempPath(), "wade-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>
+        /// A window on a fresh start; with a configuration file, that file is the one remembered
+        /// from the last session, which the window opens as it loads.
+        /// </summary>
+        public Ui(string configFile = null)
+        {
+            Logger.CLogger.Initialize();
+            WadeEditor.Properties.Settings.Default.Reset();
+            Registry.CurrentUser.DeleteSubKeyTree(CRegistryUtils.ReadCurrentUserLanguageKeyPath(Application.ProductName), false);
             if (configFile != null)
             {
                 WadeEditor.Properties.Settings.Default.WadeConfigFile = configFile;

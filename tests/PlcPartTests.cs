@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using WadeEditor;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Build > Prepare part: the PLC-part dialog, through CUnityApp, hands the build's files to the
+    /// PLC tool (its stand-in, installed as the README's start command does).
+    /// </summary>
+    public class PlcPartTests
+    {
+        private static CUnityAppManager OpenDialog(Ui ui)
+        {
+            var dialog = new CUnityAppManager(ui.Main.WEPProjectData);
+            dialog.Show();
+            Application.DoEvents();
+            return dialog;
+        }
+
+        private static void Start(CUnityAppManager dialog, string station, string file)
+        {
+            dialog.Controls.Find("cboxStations", true).Single().Text = station;
+            Control path = dialog.Controls.Find("textBox1", true).Single();
+            path.Text = "";
+            path.Text = file;
+            ((Button)dialog.Controls.Find("btnStart", true).Single()).PerformClick();
+        }
+
+        [Fact]
+        public void NewApplicationForAStationIsSavedAndThenExtended()
+        {
+            string folder = Ui.NewFolder();
+            UnityProBroker.Install.Run(folder);
+            string file = Plant.Save(folder);
+            string stu = Path.Combine(folder, "North.rtu.stu");
+            using (var ui = new Ui(file))
+            {
+                ui.Click("miBuildConfiguration");
+                Assert.True(((ToolStripMenuItem)ui.Field("miPrepareUnityProPart")).Enabled);
+                using (var dialog = OpenDialog(ui))
+                {
+                    Start(dialog, "North", Path.Combine(folder, "North.stu"));
+                    Assert.Contains(string.Format(CMain.WEMGetString("File_successfully_created"), "North.rtu.stu"), ui.Log);
+                    Assert.Contains(CMain.WEMGetString("Variables_import_done") + ": RTU.XSY", ui.Log);
+
+                    Start(dialog, "North", stu);
+                    Assert.Contains(string.Format(CMain.WEMGetString("File_successfully_written"), "North.rtu.stu"), ui.Log);
+                }
+            }
+            XElement project = XDocument.Load(stu).Root;
+            Assert.Equal("BMX P34 2020", (string)project.Attribute("partNumber"));
+            Assert.Equal("Micro Basic", (string)project.Attribute("family"));
+            var imports = project.Elements("import").ToList();
+            Assert.Equal(2, imports.Count(i => (string)i.Attribute("file") == "RTU.XSY"));
+            Assert.Contains(imports, i => (string)i.Attribute("target") == "sections:MAST" && (string)i.Attribute("file") == "SP_S.XBD"
+                && i.Elements("declares").Any(d => (string)d.Attribute("name") == "SP_S"));
+            Assert.Contains(imports, i => (string)i.Attribute("target") == "ddts" && (string)i.Attribute("file") == "DateAndTime.XDD");
+        }
+
+        [Fact]
+        public void AnApplicationOfAnotherCpuFamilyIsRefused()
+        {
+            string folder = Ui.NewFolder();
+            UnityProBroker.Install.Run(folder);
+            string file = Plant.Save(folder);
+            string stu = Path.Combine(folder, "North.rtu.stu");
+            using (var ui = new Ui(file))
+            {
+                ui.Click("miBuildConfiguration");
+                ui.Main.WEPProjectData.WEPStationsList[1].WEPDeviceConfigValue.WEPCpuIndex = (int)CpuFamily.EN_Premium;
+                using (var dialog = OpenDialog(ui))
+                {
+                    Start(dialog, "North", Path.Combine(folder, "North.stu"));
+                    DateTime written = File.GetLastWriteTimeUtc(stu);
+                    Assert.Equal(CMain.WEMGetString("Unity_import"), Ui.WithDialog(() => Start(dialog, "South", stu)));
+                    Assert.Equal(written, File.GetLastWriteTimeUtc(stu));
+                }
+            }
+        }
+
+        [Fact]
+        public void WithoutTheRtuLibraryNothingIsImported()
+        {
+            string folder = Ui.NewFolder();
+            Directory.Delete(Path.Combine(UnityProBroker.Install.Run(folder), UnityProBroker.Install.RtuLibrary));
+            string file = Plant.Save(folder);
+            using (var ui = new Ui(file))
+            {
+                ui.Click("miBuildConfiguration");
+                using (var dialog = OpenDialog(ui))
+                {
+                    Assert.Throws<InvalidOperationException>(() => Start(dialog, "North", Path.Combine(folder, "North.stu")));
+                }
+                Assert.Contains(CMain.WEMGetString("ERROR_RTU_Library_not_found"), ui.Log);
+                Assert.DoesNotContain(CMain.WEMGetString("Variables_import_done"), ui.Log);
+            }
+            Assert.False(File.Exists(Path.Combine(folder, "North.rtu.stu")));
+        }
+    }
+}
