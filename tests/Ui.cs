@@ -30,10 +30,13 @@ namespace Tests
         /// A window on a fresh start; with a configuration file, that file is the one remembered
         /// from the last session, which the window opens as it loads.
         /// </summary>
-        public Ui(string configFile = null)
+        public Ui(string configFile = null, bool keepSettings = false)
         {
             Logger.CLogger.Initialize();
-            WadeEditor.Properties.Settings.Default.Reset();
+            if (!keepSettings)
+            {
+                WadeEditor.Properties.Settings.Default.Reset();
+            }
             Registry.CurrentUser.DeleteSubKeyTree(CRegistryUtils.ReadCurrentUserLanguageKeyPath(Application.ProductName), false);
             if (configFile != null)
             {
@@ -90,6 +93,37 @@ namespace Tests
             timer.Stop();
             timer.Dispose();
             return title;
+        }
+
+        /// <summary>Selects the project-tree node at the path of texts below the Stations folder.</summary>
+        public void Select(params string[] path)
+        {
+            var tree = Find<TreeView>("tvProject");
+            TreeNodeCollection nodes = tree.Nodes[0].Nodes;
+            TreeNode node = path[0] == "COMMON SETTINGS" ? nodes[0] : null;
+            nodes = nodes[1].Nodes;
+            foreach (string text in path)
+            {
+                if (node != null && node.Text == text)
+                {
+                    continue;
+                }
+                node = nodes.Cast<TreeNode>().Single(n => n.Text == text);
+                nodes = node.Nodes;
+            }
+            tree.SelectedNode = node;
+            Application.DoEvents();
+        }
+
+        /// <summary>Types into a field of the property table, as a user does, and leaves it.</summary>
+        public Control Type(string field, string text)
+        {
+            Control box = Find<TableLayoutPanel>("tblPanel").Controls.Find(field, false).Single();
+            Main.ActiveControl = box;
+            box.Text = text;
+            Main.ActiveControl = Find<TreeView>("tvProject");
+            Application.DoEvents();
+            return box;
         }
 
         public string Log

@@ -702,12 +702,12 @@ namespace WadeEditor
                     CStations.CCycles oPreviousCycles;
 
                     CStations.CCycles editCycles = new CStations.CCycles();
-                    // editCycles and oPreviousCycles both refer to the project's cycles object, so
-                    // the comparison below compares an object with itself; the dirty flag is not
-                    // raised by this comparison.
+                    // editCycles is the project's cycles object; oPreviousCycles keeps a copy of
+                    // its values, so the comparison below sees an edit.
                     editCycles = projData.WEPCyclesValue;
 
-                    oPreviousCycles = projData.WEPCyclesValue;
+                    oPreviousCycles = new CStations.CCycles();
+                    oPreviousCycles.WEPData = (int[])projData.WEPCyclesValue.WEPData.Clone();
 
                     if (sender is TextBox)
                     {
@@ -733,9 +733,10 @@ namespace WadeEditor
                             }
                         }
                     }
-                    if (oPreviousCycles.Equals(editCycles) == false && projData.WEPIsDirty == false)
+                    // The cycles are saved with the stations, whose flags WEMDirty reads.
+                    if (!System.Linq.Enumerable.SequenceEqual(oPreviousCycles.WEPData, editCycles.WEPData) && projData.WEMDirty() == false)
                     {
-                        projData.WEPIsDirty = true;
+                        projData.WEPStationsList.ForEach(s => s.WEPIsDirty = true);
                     }
                 }
                 finally { }

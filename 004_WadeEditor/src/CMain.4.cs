@@ -53,7 +53,7 @@ namespace WadeEditor
                 tb.WEPMaxValue = CSettings.MaxNumDoubleVariables;
 
                 CreateTextBoxA(1, ++i, ENTextBoxType.PositivInt, Convert.ToString(oData.WEPObjectAddress), "tboxObjAddress", WEMDoubleCommandsEnterEventHandler, null, WEMDoubleCommandsEventHandler);
-                CreateComboBox(1, ++i, oData.WEPIndexOfDataTypeSelected, comboBoxName, "comboBoxDatatype", null, WEMDoubleCommandsEnterEventHandler);
+                CreateComboBox(1, ++i, oData.WEPIndexOfDataTypeSelected, comboBoxName, "comboBoxDatatype", null, WEMDoubleCommandsEventHandler);
             }
             catch (Exception e)
             {

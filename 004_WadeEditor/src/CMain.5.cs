@@ -946,7 +946,7 @@ namespace WadeEditor
             }
             catch (Exception e)
             {
-                MessageBox.Show(String.Format("Error_seetings_update", e.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(String.Format(WEMGetString("Error_seetings_update"), e.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
         }

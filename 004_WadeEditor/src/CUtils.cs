@@ -241,9 +241,8 @@ namespace WadeEditor
             int nIndx = -1;
             object[,] oRow = null;
 
-            // Length of a two-dimensional array counts every cell (20 rows by 7 columns gives
-            // 140), not the row count.
-            for (int ii = 0; ii < WECDataTypesTranslation.Length; ii++)
+            // GetLength(0) is the number of rows (Length would count every cell).
+            for (int ii = 0; ii < WECDataTypesTranslation.GetLength(0); ii++)
             {
                 // Matching uses column 5, the PLC address type, and is case-sensitive against the
                 // upper-case table names.
