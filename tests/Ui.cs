@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -35,7 +36,12 @@ namespace Tests
             Logger.CLogger.Initialize();
             if (!keepSettings)
             {
-                WadeEditor.Properties.Settings.Default.Reset();
+                // Each setting back to its default, as in a settings file of a first start (under
+                // Mono, Settings.Reset leaves the stored values in place).
+                foreach (System.Configuration.SettingsProperty setting in WadeEditor.Properties.Settings.Default.Properties)
+                {
+                    WadeEditor.Properties.Settings.Default[setting.Name] = System.ComponentModel.TypeDescriptor.GetConverter(setting.PropertyType).ConvertFromInvariantString((string)setting.DefaultValue);
+                }
             }
             Registry.CurrentUser.DeleteSubKeyTree(CRegistryUtils.ReadCurrentUserLanguageKeyPath(Application.ProductName), false);
             if (configFile != null)
@@ -45,6 +51,15 @@ namespace Tests
             Main = new CMain();
             Main.Show();
             Application.DoEvents();
+            // The splash runs a message loop of its own on another thread, over the same X
+            // connection; Mono's X11 driver can lose an event to it (a grid scroll then waits
+            // forever), so the tests go on once the splash has closed, a few seconds after loading.
+            var wait = Stopwatch.StartNew();
+            while (SolviZa.SplashScreenZallanex.FormRef != null && wait.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
         }
 
         public T Find<T>(string name) where T : class

@@ -676,9 +676,8 @@ namespace WadeEditor
 
                                 // Only the upper bounds are checked, so a negative offset from
                                 // Copy lands on a negative index and raises, which the catch below
-                                // reports. Pasting can also write into read-only columns, because
-                                // ReadOnly is not checked here.
-                                if ((iRowIndex < dgvVarsEdit.RowCount) && (iColIndex < dgvVarsEdit.ColumnCount))
+                                // reports. Cells of read-only columns are left as they are.
+                                if ((iRowIndex < dgvVarsEdit.RowCount) && (iColIndex < dgvVarsEdit.ColumnCount) && !dgvVarsEdit.Rows[iRowIndex].Cells[iColIndex].ReadOnly)
                                 {
                                     dgvVarsEdit.Rows[iRowIndex].Cells[iColIndex].Value = sValue;
                                     setDirty = true;
