@@ -43,5 +43,18 @@ namespace Tests
                 Assert.StartsWith("About", title);
             }
         }
+
+        [Fact]
+        public void HelpMenuOpensTheHelpFileOfTheLanguage()
+        {
+            using (var ui = new Ui())
+            {
+                var help = (HelpProvider)ui.Field("helpProvider");
+                Assert.EndsWith(@"\Doc\1033\WadeEditor.CHM", help.HelpNamespace);
+                Assert.Equal(HelpNavigator.TableOfContents, help.GetHelpNavigator(ui.Main));
+                ui.Click("miContentsMenu");
+                ui.Click("indexToolStripMenuItem");
+            }
+        }
     }
 }
