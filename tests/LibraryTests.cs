@@ -1,0 +1,31 @@
+using System;
+using System.Drawing;
+using Logger;
+using SolviZa;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The rules of the Logger and SolviZa parts that the editor rests on.</summary>
+    public class LibraryTests
+    {
+        [Fact]
+        public void ExceptionMessagesListEachLevelOnceOutermostFirst()
+        {
+            var e = new InvalidOperationException("Import failed", new Exception("File locked", new Exception("Import failed")));
+            Assert.Equal("Import failed" + Environment.NewLine + "File locked", CLogger.GetExceptionMessages(e));
+        }
+
+        [Fact]
+        public void ProgressBarFillsItsShareOfTheRangeWithItsColour()
+        {
+            using (var bar = new SmoothProgressBar { Minimum = 50, Maximum = 150, Value = 75, ProgressBarColor = Color.Red, BackColor = Color.White, Size = new Size(100, 10) })
+            using (var image = new Bitmap(100, 10))
+            {
+                bar.DrawToBitmap(image, new Rectangle(0, 0, 100, 10));
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(24, 5).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), image.GetPixel(26, 5).ToArgb());
+            }
+        }
+    }
+}
