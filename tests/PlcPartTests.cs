@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using WadeEditor;
@@ -100,6 +101,35 @@ namespace Tests
                 Assert.DoesNotContain(CMain.WEMGetString("Variables_import_done"), ui.Log);
             }
             Assert.False(File.Exists(Path.Combine(folder, "North.rtu.stu")));
+        }
+
+        private static T Field<T>(CUnityAppManager dialog, string name)
+        {
+            return (T)typeof(CUnityAppManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+        }
+
+        [Fact]
+        public void BatchModeMakesAnApplicationForEveryStation()
+        {
+            string folder = Ui.NewFolder();
+            UnityProBroker.Install.Run(folder);
+            string file = Plant.Save(folder);
+            using (var ui = new Ui(file))
+            {
+                ui.Click("miBuildConfiguration");
+                using (var dialog = OpenDialog(ui))
+                {
+                    Control batch = dialog.Controls.Find("chkBoxBatchMode", true).Single();
+                    Ui.WithDialog(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(batch, new object[] { EventArgs.Empty }),
+                        browser => { Field<FolderBrowserDialog>(dialog, "folderBrowserDialog").SelectedPath = folder; browser.DialogResult = DialogResult.OK; });
+                }
+            }
+            foreach (string station in Plant.Stations)
+            {
+                XElement project = XDocument.Load(Path.Combine(folder, station + ".rtu.stu")).Root;
+                Assert.Equal("Micro Basic", (string)project.Attribute("family"));
+                Assert.Contains(project.Elements("import"), i => (string)i.Attribute("file") == "RTU.XSY");
+            }
         }
     }
 }
