@@ -15,8 +15,18 @@ namespace Tests
     /// </summary>
     public class PlcPartTests
     {
+        /// <summary>A new folder with the PLC tool's stand-in installed and the plant saved in it.</summary>
+        private static string InstalledPlant(out string folder)
+        {
+            folder = Ui.NewFolder();
+            UnityProBroker.Install.Run(folder);
+            return Plant.Save(folder);
+        }
+
+        /// <summary>Builds the configuration, then opens the PLC-part dialog as Build > Prepare part does.</summary>
         private static CUnityAppManager OpenDialog(Ui ui)
         {
+            ui.Click("miBuildConfiguration");
             var dialog = new CUnityAppManager(ui.Main.WEPProjectData);
             dialog.Show();
             Application.DoEvents();
@@ -35,16 +45,13 @@ namespace Tests
         [Fact]
         public void NewApplicationForAStationIsSavedAndThenExtended()
         {
-            string folder = Ui.NewFolder();
-            UnityProBroker.Install.Run(folder);
-            string file = Plant.Save(folder);
+            string file = InstalledPlant(out string folder);
             string stu = Path.Combine(folder, "North.rtu.stu");
             using (var ui = new Ui(file))
             {
-                ui.Click("miBuildConfiguration");
-                Assert.True(((ToolStripMenuItem)ui.Field("miPrepareUnityProPart")).Enabled);
                 using (var dialog = OpenDialog(ui))
                 {
+                    Assert.True(((ToolStripMenuItem)ui.Field("miPrepareUnityProPart")).Enabled);
                     Start(dialog, "North", Path.Combine(folder, "North.stu"));
                     Assert.Contains(string.Format(CMain.WEMGetString("File_successfully_created"), "North.rtu.stu"), ui.Log);
                     Assert.Contains(CMain.WEMGetString("Variables_import_done") + ": RTU.XSY", ui.Log);
@@ -66,16 +73,13 @@ namespace Tests
         [Fact]
         public void AnApplicationOfAnotherCpuFamilyIsRefused()
         {
-            string folder = Ui.NewFolder();
-            UnityProBroker.Install.Run(folder);
-            string file = Plant.Save(folder);
+            string file = InstalledPlant(out string folder);
             string stu = Path.Combine(folder, "North.rtu.stu");
             using (var ui = new Ui(file))
             {
-                ui.Click("miBuildConfiguration");
-                ui.Main.WEPProjectData.WEPStationsList[1].WEPDeviceConfigValue.WEPCpuIndex = (int)CpuFamily.EN_Premium;
                 using (var dialog = OpenDialog(ui))
                 {
+                    ui.Main.WEPProjectData.WEPStationsList[1].WEPDeviceConfigValue.WEPCpuIndex = (int)CpuFamily.EN_Premium;
                     Start(dialog, "North", Path.Combine(folder, "North.stu"));
                     DateTime written = File.GetLastWriteTimeUtc(stu);
                     Assert.Equal(CMain.WEMGetString("Unity_import"), Ui.WithDialog(() => Start(dialog, "South", stu)));
@@ -92,7 +96,6 @@ namespace Tests
             string file = Plant.Save(folder);
             using (var ui = new Ui(file))
             {
-                ui.Click("miBuildConfiguration");
                 using (var dialog = OpenDialog(ui))
                 {
                     Assert.Throws<InvalidOperationException>(() => Start(dialog, "North", Path.Combine(folder, "North.stu")));
@@ -111,12 +114,9 @@ namespace Tests
         [Fact]
         public void BatchModeMakesAnApplicationForEveryStation()
         {
-            string folder = Ui.NewFolder();
-            UnityProBroker.Install.Run(folder);
-            string file = Plant.Save(folder);
+            string file = InstalledPlant(out string folder);
             using (var ui = new Ui(file))
             {
-                ui.Click("miBuildConfiguration");
                 using (var dialog = OpenDialog(ui))
                 {
                     Control batch = dialog.Controls.Find("chkBoxBatchMode", true).Single();
