@@ -17,7 +17,8 @@ namespace Tests
             return ui.Main.WEPProjectData.WEPStationsList[index];
         }
 
-        private static string RunHost(params string[] args)
+        /// <summary>Starts the host with its settings and registry under the given home folder.</summary>
+        private static string RunHost(string home, params string[] args)
         {
             string host = Assembly.GetExecutingAssembly().Location;
             var start = new ProcessStartInfo("mono", "\"" + host + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
@@ -25,6 +26,7 @@ namespace Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
             };
+            start.EnvironmentVariables["HOME"] = home;
             using (Process process = Process.Start(start))
             {
                 string output = process.StandardOutput.ReadToEnd();
@@ -37,18 +39,23 @@ namespace Tests
         public void CommandLineSetsAndStoresLanguageFirmwareLimitsAndOpensTheFile()
         {
             string file = Plant.Save(Ui.NewFolder());
-            string output = RunHost("/lang=de", "/fw=B", file);
+            string home = Ui.NewFolder();
+            // Without /fw=, firmware A's limits, on the first start and the next.
+            Assert.Contains("limits=1000/50/1000", RunHost(home));
+            Assert.Contains("limits=1000/50/1000", RunHost(home));
+
+            string output = RunHost(home, "/lang=de", "/fw=B", file);
             Assert.Contains("culture=1031", output);
             Assert.Contains("language=de", output);
             Assert.Contains("limits=1000/500/500", output);
             Assert.Contains("stations=North,South", output);
 
-            output = RunHost("/fw=A");
+            output = RunHost(home, "/fw=A");
             Assert.Contains("culture=1031", output);
             Assert.Contains("limits=1000/50/1000", output);
 
-            Assert.Contains("culture=1033", RunHost("/lang=en"));
-            Assert.Contains("language=en", RunHost());
+            Assert.Contains("culture=1033", RunHost(home, "/lang=en"));
+            Assert.Contains("language=en", RunHost(home));
         }
 
         [Fact]
@@ -72,6 +79,7 @@ namespace Tests
             {
                 ui.Main.Left = 33;
                 ui.Main.Width = 900;
+                ui.Find<SplitContainer>("splitContainer2").SplitterDistance = 420;
                 Station(ui).WEPIsDirty = true;
                 Assert.Equal(CMain.WEMGetString("Program_Name"), Ui.WithDialog(() => ui.Click("miFileQuit")));
                 Assert.True(ui.Main.IsDisposed);
@@ -82,6 +90,7 @@ namespace Tests
             {
                 Assert.Equal(33, ui.Main.Left);
                 Assert.Equal(900, ui.Main.Width);
+                Assert.Equal(420, ui.Find<SplitContainer>("splitContainer2").SplitterDistance);
                 Assert.Equal(Plant.Stations, ui.Main.WEPProjectData.WEMGetStationsNameList());
             }
         }

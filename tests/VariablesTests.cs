@@ -82,6 +82,7 @@ namespace Tests
                 Assert.Equal("", grid.Rows[0].Cells["Comment"].Value);
 
                 RightClick(grid, 1, "External");
+                Assert.False(menu.Visible);
                 item("MenuItemPaste").PerformClick();
                 Assert.Equal("Low", grid.Rows[1].Cells["State0"].Value);
                 Assert.Equal("Pump", grid.Rows[1].Cells["Comment"].Value);
@@ -105,6 +106,7 @@ namespace Tests
                 DataGridView grid = OpenGroup(ui, CMain.WEMGetString("Single_points"));
                 string name = (string)grid.Rows[0].Cells["Name"].Value;
                 RightClick(grid, 0, "State1");
+                Assert.True(grid.Columns["State1"].ContextMenuStrip.Visible);
                 ToolStripItem find = grid.Columns["State1"].ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == CMain.WEMGetString("MenuItemFindAndReplace"));
                 Ui.WithDialog(() => find.PerformClick(), dialog =>
                 {
@@ -118,6 +120,29 @@ namespace Tests
                 Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("Inactive", r.Cells["State0"].Value));
                 Assert.Equal(name, grid.Rows[0].Cells["Name"].Value);
                 Assert.True(ui.Main.WEPProjectData.WEPStationsList[0].WEPIsDirty);
+            }
+        }
+
+        [Fact]
+        public void FindNextInAllColumnsPassesTheHiddenEmptyCellsOfMeasuredValues()
+        {
+            using (var ui = new Ui())
+            {
+                // Made in the window and saved, not opened: the grid's tables keep their hidden columns.
+                Plant.Configure(ui.Main);
+                typeof(CMain).GetMethod("save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ui.Main, new object[] { Path.Combine(Ui.NewFolder(), "plant.config") });
+                DataGridView grid = OpenGroup(ui, CMain.WEMGetString("Measured_values"));
+                Edit(grid, 1, "Comment", "Pump");
+                RightClick(grid, 0, "Unit");
+                Exception error = null;
+                Ui.WithDialog(() => grid.Columns["Unit"].ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == CMain.WEMGetString("MenuItemFindAndReplace")).PerformClick(), dialog =>
+                {
+                    dialog.Controls.Find("cboxFind", true).Single().Text = "Pump";
+                    ((ComboBox)dialog.Controls.Find("cboxLookIn", true).Single()).SelectedIndex = 1;
+                    error = Record.Exception(() => ((Button)dialog.Controls.Find("btnFindNext", true).Single()).PerformClick());
+                });
+                Assert.Null(error);
+                Assert.True(grid.Rows[1].Cells["Comment"].Selected);
             }
         }
     }

@@ -195,7 +195,7 @@ namespace WadeEditor
 
                 CPoint.GetPos(ref iColumn, ref iRow);
                 DataGridViewCell cell = m_dataGrid.Rows[iRow].Cells[iColumn];
-                iPos                  = WEMFind(chkBoxMatchCase.Checked, cboxFind.Text, (string)cell.Value);
+                iPos                  = WEMFind(chkBoxMatchCase.Checked, cboxFind.Text, Convert.ToString(cell.Value));
                 if (iPos >= 0)
                 {
                     // The found cell stays selected until the next MoveToNext deselects it.
@@ -263,7 +263,7 @@ namespace WadeEditor
             {
                 if (sFind.Length > 0)
                 {
-                    cell.Value = WEMReplace(bMatchCase, sFind, sReplace, (string)cell.Value);
+                    cell.Value = WEMReplace(bMatchCase, sFind, sReplace, Convert.ToString(cell.Value));
                 }
                 else
                 {

@@ -531,6 +531,11 @@ namespace WadeEditor
                 {
                     // Remembers the right-clicked cell as the anchor for paste and find/replace.
                     m_clickedCell = dgvVarsEdit.Rows[hitInfo.RowIndex].Cells[hitInfo.ColumnIndex];
+                    // Mono's grid never opens a column's menu itself; read-only columns have none.
+                    if (dgvVarsEdit.Columns[hitInfo.ColumnIndex].ContextMenuStrip != null)
+                    {
+                        dgvVarsEdit.Columns[hitInfo.ColumnIndex].ContextMenuStrip.Show(dgvVarsEdit, e.Location);
+                    }
                 }
             }
         } // dgvVarsEdit_MouseDown

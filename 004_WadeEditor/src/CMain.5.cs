@@ -834,6 +834,9 @@ namespace WadeEditor
             tvEditVars.NodeMouseClick += new TreeNodeMouseClickEventHandler(WEMVarsEditView_NodeMouseClick);
             dgvVarsEdit.Dock = DockStyle.Fill;
 
+            // Under Mono a user setting still at its default is saved empty, and a System.Char
+            // reads that back as '\0'; setting it keeps the default firmware type for the next start.
+            Properties.Settings.Default.FirmwareTypeAorB = Properties.Settings.Default.FirmwareTypeAorB;
             String[] sArgs = Environment.GetCommandLineArgs();
             for (int i = 1; i < sArgs.Length; i++)
             {

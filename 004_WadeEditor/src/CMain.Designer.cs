@@ -321,6 +321,7 @@ namespace WadeEditor
             // splitContainer2: the property table or the variables grid above, the log window below
             // 
             this.splitContainer2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer2.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.splitContainer2.Name = "splitContainer2";
             this.splitContainer2.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.splitContainer2.Panel1.Controls.Add(this.panel1);
