@@ -67,7 +67,7 @@ namespace Tests
             {
                 DataGridView grid = OpenGroup(ui, CMain.WEMGetString("Single_points"));
                 ContextMenuStrip menu = grid.Columns["Comment"].ContextMenuStrip;
-                Func<string, ToolStripItem> item = key => menu.Items.Cast<ToolStripItem>().Single(i => i.Text == CMain.WEMGetString(key));
+                Func<string, ToolStripItem> item = key => MenuItem(grid, "Comment", key);
                 Edit(grid, 0, "State0", "Low");
                 Edit(grid, 0, "Comment", "Pump");
                 string external = (string)grid.Rows[0].Cells["External"].Value;
@@ -98,6 +98,12 @@ namespace Tests
                 .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
         }
 
+        /// <summary>The item of a column's context menu with the text of the given key.</summary>
+        private static ToolStripItem MenuItem(DataGridView grid, string column, string key)
+        {
+            return grid.Columns[column].ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == CMain.WEMGetString(key));
+        }
+
         [Fact]
         public void FindAndReplaceChangesEditableCellsOnly()
         {
@@ -107,7 +113,7 @@ namespace Tests
                 string name = (string)grid.Rows[0].Cells["Name"].Value;
                 RightClick(grid, 0, "State1");
                 Assert.True(grid.Columns["State1"].ContextMenuStrip.Visible);
-                ToolStripItem find = grid.Columns["State1"].ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == CMain.WEMGetString("MenuItemFindAndReplace"));
+                ToolStripItem find = MenuItem(grid, "State1", "MenuItemFindAndReplace");
                 Ui.WithDialog(() => find.PerformClick(), dialog =>
                 {
                     dialog.Controls.Find("cboxFind", true).Single().Text = "Active";
@@ -135,7 +141,7 @@ namespace Tests
                 Edit(grid, 1, "Comment", "Pump");
                 RightClick(grid, 0, "Unit");
                 Exception error = null;
-                Ui.WithDialog(() => grid.Columns["Unit"].ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == CMain.WEMGetString("MenuItemFindAndReplace")).PerformClick(), dialog =>
+                Ui.WithDialog(() => MenuItem(grid, "Unit", "MenuItemFindAndReplace").PerformClick(), dialog =>
                 {
                     dialog.Controls.Find("cboxFind", true).Single().Text = "Pump";
                     ((ComboBox)dialog.Controls.Find("cboxLookIn", true).Single()).SelectedIndex = 1;
