@@ -734,7 +734,12 @@ namespace WadeEditor
                 // must match the grid's fixed column indexes (0 to 5 read-only, 4 = "Q. bits").
                 if (cData.Columns.Count == 0)
                 {
-                    WEMPutCommonColumns(cData);
+                    cData.Columns.Add(new DataColumn("Name"));
+                    cData.Columns.Add(new DataColumn("Type", typeof(string)));
+                    cData.Columns.Add(new DataColumn("INOUT", typeof(string)));
+                    cData.Columns.Add(new DataColumn("Internal", typeof(string)));
+                    cData.Columns.Add(new DataColumn("Q. bits", typeof(string)));
+                    cData.Columns.Add(new DataColumn("External", typeof(string)));
                     cData.Columns.Add(new DataColumn("State0", typeof(string)));
                     cData.Columns.Add(new DataColumn("State1", typeof(string)));
                     cData.Columns.Add(new DataColumn("Comment", typeof(string)));
@@ -779,7 +784,12 @@ namespace WadeEditor
                 // indexes 7 to 9, which also reaches past this table's eight columns.
                 if (cData.Columns.Count == 0)
                 {
-                    WEMPutCommonColumns(cData);
+                    cData.Columns.Add(new DataColumn("Name"));
+                    cData.Columns.Add(new DataColumn("Type", typeof(string)));
+                    cData.Columns.Add(new DataColumn("INOUT", typeof(string)));
+                    cData.Columns.Add(new DataColumn("Internal", typeof(string)));
+                    cData.Columns.Add(new DataColumn("Q. bits", typeof(string)));
+                    cData.Columns.Add(new DataColumn("External", typeof(string)));
                     cData.Columns.Add(new DataColumn("Unit", typeof(string)));
                     cData.Columns.Add(new DataColumn("Comment", typeof(string)));
                 }
@@ -818,7 +828,12 @@ namespace WadeEditor
             {
                 if (cData.Columns.Count == 0)
                 {
-                    WEMPutCommonColumns(cData);
+                    cData.Columns.Add(new DataColumn("Name"));
+                    cData.Columns.Add(new DataColumn("Type", typeof(string)));
+                    cData.Columns.Add(new DataColumn("INOUT", typeof(string)));
+                    cData.Columns.Add(new DataColumn("Internal", typeof(string)));
+                    cData.Columns.Add(new DataColumn("Q. bits", typeof(string)));
+                    cData.Columns.Add(new DataColumn("External", typeof(string)));
                     cData.Columns.Add(new DataColumn("Comment", typeof(string)));
                 }
                 currentRow = WEMCreateNewRow(cData);
@@ -858,7 +873,12 @@ namespace WadeEditor
                 // for this type.
                 if (cData.Columns.Count == 0)
                 {
-                    WEMPutCommonColumns(cData);
+                    cData.Columns.Add(new DataColumn("Name"));
+                    cData.Columns.Add(new DataColumn("Type", typeof(string)));
+                    cData.Columns.Add(new DataColumn("INOUT", typeof(string)));
+                    cData.Columns.Add(new DataColumn("Internal", typeof(string)));
+                    cData.Columns.Add(new DataColumn("Q. bits", typeof(string)));
+                    cData.Columns.Add(new DataColumn("External", typeof(string)));
                     cData.Columns.Add(new DataColumn("Comment", typeof(string)));
                 }
                 currentRow = WEMCreateNewRow(cData);
