@@ -90,6 +90,21 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void SelectingTheTabWhenTheCheckFailsStaysOnTheConfigurationAndDropsTheTab()
+        {
+            using (var ui = new Ui(Plant.Save(Ui.NewFolder())))
+            {
+                var tabs = ui.Find<TabControl>("tabControl1");
+                ui.Click("miBuildConfiguration");
+                Assert.Contains((TabPage)ui.Field("tabPage2"), tabs.TabPages.Cast<TabPage>());
+                ui.Main.WEPProjectData.WEPStationsList[0].WEPDeviceConfigValue.WEPObjectsMW = 101;
+                Assert.Null(Record.Exception(() => { tabs.SelectedIndex = 1; Application.DoEvents(); }));
+                Assert.Same(ui.Field("tabPage1"), tabs.SelectedTab);
+                Assert.DoesNotContain((TabPage)ui.Field("tabPage2"), tabs.TabPages.Cast<TabPage>());
+            }
+        }
+
         /// <summary>Right-clicks a cell, which makes it the anchor of paste and find.</summary>
         private static void RightClick(DataGridView grid, int row, string column)
         {

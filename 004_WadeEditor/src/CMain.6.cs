@@ -811,6 +811,8 @@ namespace WadeEditor
                     dgvVarsEdit.Visible = true;
                     WEMVariableEditorStart();
                 }
+                // A failed check has just removed the page being selected: the selection ends here.
+                e.Cancel = !tabControl1.TabPages.Contains(e.TabPage);
             }        
         }
 
