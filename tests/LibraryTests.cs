@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using Logger;
 using SolviZa;
 using Xunit;
@@ -14,6 +15,19 @@ namespace Tests
         {
             var e = new InvalidOperationException("Import failed", new Exception("File locked", new Exception("Import failed")));
             Assert.Equal("Import failed" + Environment.NewLine + "File locked", CLogger.GetExceptionMessages(e));
+        }
+
+        [Fact]
+        public void AnEntryAfterOneGivenPlainTextStillReachesTheErrorAndWarningLogs()
+        {
+            CLogger.Initialize();
+            CLogger.Error("Import failed");
+            CLogger.Error(new InvalidOperationException("File locked"));
+            CLogger.Warning("Cycle ignored");
+            CLogger.Warning(new FormatException("Cycle 7 unknown"));
+            string logs = Path.Combine(Path.GetTempPath(), "Zallanex Electric", "RTU Configuration Software", "Logs");
+            Assert.Contains("File locked", File.ReadAllText(Path.Combine(logs, "Errors.log")));
+            Assert.Contains("Cycle 7 unknown", File.ReadAllText(Path.Combine(logs, "Warnings.log")));
         }
 
         [Fact]

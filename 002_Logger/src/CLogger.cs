@@ -40,6 +40,9 @@ namespace Logger
                 int i;
 
                 sErrorFile = m_sLoggingDir + Path.DirectorySeparatorChar + "Errors.log";
+                // The cast comes before the file is opened, so an argument that is not an
+                // Exception leaves no writer open on the file.
+                sErrorMessage = ((Exception)e).ToString();
                 // The writer opens in append mode, so lines from the whole session build up in one
                 // file.
                 swErrorFile = new StreamWriter(sErrorFile, true, System.Text.Encoding.GetEncoding("windows-1252"));
@@ -47,7 +50,6 @@ namespace Logger
                 // The date format follows the current culture, and milliseconds are added after a
                 // comma because the default format has none.
                 sFileHeader = DateTime.Now.ToString() + "," + DateTime.Now.Millisecond.ToString();
-                sErrorMessage = ((Exception)e).ToString();
                 // This is the assembly that called Error, not this logging assembly.
                 sTable = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
 
@@ -86,10 +88,10 @@ namespace Logger
                 int i;
 
                 sWarningFile = m_sLoggingDir + Path.DirectorySeparatorChar + "Warnings.log";
+                sWarningMessage = ((Exception)w).ToString();
                 swWarningFile = new StreamWriter(sWarningFile, true, System.Text.Encoding.GetEncoding("windows-1252"));
 
                 sFileHeader = DateTime.Now.ToString() + "," + DateTime.Now.Millisecond.ToString();
-                sWarningMessage = ((Exception)w).ToString();
                 sTable = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
 
                 sTableContent = sTable.Split(Path.DirectorySeparatorChar);
