@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using SolviZa;
@@ -23,6 +24,12 @@ namespace Tests
                 Assert.False(box.Controls.Find("buttonRegisterProduct", true).Single().Enabled);
                 var assemblies = (ListView)box.Controls.Find("listViewTechnicalInfo", true).Single();
                 Assert.Contains(assemblies.Items.Cast<ListViewItem>(), i => i.Text == "SolviZa");
+
+                // Empty agreement lists leave their choices off, and the rest is still set up.
+                box.InitData("RTU Editor", "1.2", null, "Copyright", null, null, null, null,
+                    "Jane Doe", null, null, null, null, "registered", null, new Dictionary<string, string>(), new Dictionary<string, string>(), ButtonStatus.ButtonEnable);
+                Assert.False(box.Controls.Find("comboBoxCountrySpecific", true).Single().Enabled);
+                Assert.True(box.Controls.Find("buttonRegisterProduct", true).Single().Enabled);
             }
         }
     }

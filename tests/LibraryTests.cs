@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using Logger;
@@ -28,6 +29,27 @@ namespace Tests
             string logs = Path.Combine(Path.GetTempPath(), "Zallanex Electric", "RTU Configuration Software", "Logs");
             Assert.Contains("File locked", File.ReadAllText(Path.Combine(logs, "Errors.log")));
             Assert.Contains("Cycle 7 unknown", File.ReadAllText(Path.Combine(logs, "Warnings.log")));
+        }
+
+        [Fact]
+        public void TheFasterFadeKeepsTheRunningSplashUntilItHasClosed()
+        {
+            SplashScreenZallanex.Show(0, "RTU Editor", "1.2", null, null, null, Color.Empty, false);
+            var wait = Stopwatch.StartNew();
+            while (SplashScreenZallanex.FormRef == null && wait.ElapsedMilliseconds < 5000)
+            {
+                System.Threading.Thread.Sleep(50);
+            }
+            var splash = SplashScreenZallanex.FormRef;
+            Assert.NotNull(splash);
+            SplashScreenZallanex.closeAsyncSplash();
+            Assert.Same(splash, SplashScreenZallanex.FormRef);
+            SplashScreenZallanex.CloseForm();
+            while (SplashScreenZallanex.FormRef != null && wait.ElapsedMilliseconds < 15000)
+            {
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.Null(SplashScreenZallanex.FormRef);
         }
 
         [Fact]

@@ -273,6 +273,7 @@ namespace SolviZa
             // Only null hides the options list. An empty list stays visible with no entries.
             if (LicenseOptionsList != null)
             {
+                this.listBoxOptionsInstalledValue.Items.Clear();
                 foreach (object item in LicenseOptionsList)
                 {
                     this.listBoxOptionsInstalledValue.Items.Add(item);
@@ -318,7 +319,7 @@ namespace SolviZa
             // Clearing both lists lets InitData be called again without duplicating entries.
             comboBoxLicenseAgreement.Items.Clear();
             comboBoxCountrySpecific.Items.Clear();
-            if (EulaGeneralData != null)
+            if (EulaGeneralData != null && EulaGeneralData.Count > 0)
             {
                 this.EulaGeneralFilePath  =EulaGeneralData;
                 CultureInfo cultureInfo = Thread.CurrentThread.CurrentCulture;
@@ -344,7 +345,7 @@ namespace SolviZa
             else
             comboBoxLicenseAgreement.Enabled = false;
             
-            if (EulaSpecificData != null)
+            if (EulaSpecificData != null && EulaSpecificData.Count > 0)
             {
                 this.EulaSpecificFilePath =EulaSpecificData;
                 foreach (string key in EulaSpecificData.Keys)

@@ -117,10 +117,18 @@ namespace SolviZa
         public static void SetImage(Image image)
         {
             // Only a splash that currently exists is changed. The image is not kept for later
-            // ones.
-            if (_splashScreen != null)
+            // ones. From another thread the change is queued to the splash's own thread.
+            SplashScreenZallanex splashScreen = _splashScreen;
+            if (splashScreen != null)
             {
-                _splashScreen.pictureBoxSplashBrand.Image = image;
+                if (splashScreen.InvokeRequired)
+                {
+                    splashScreen.BeginInvoke(new Action<Image>(SetImage), image);
+                }
+                else
+                {
+                    splashScreen.pictureBoxSplashBrand.Image = image;
+                }
             }
         }
 
@@ -317,9 +325,9 @@ namespace SolviZa
             _fade = fade;
             _fadetimerinterval = fadertimerinterval;
 
-            // A new thread starts only when no splash form is registered. The form reference is
-            // set later, on that thread, in ShowSplash.
-            if (_splashScreen == null)
+            // A new thread starts only when no splash thread is registered. The thread reference
+            // is set here at once; the form reference is set later, on that thread, in ShowSplash.
+            if (_splashthread == null)
             {
                 allowClosing = false;
                 requestClosing = false;
@@ -339,12 +347,17 @@ namespace SolviZa
         public static void closeAsyncSplash()
         {
             if (_splashScreen != null && !_splashScreen.IsDisposed)
+            {
                 if (_fade > 0)
                     _fade = -_fade;
-
-            // Clearing these lets the next Showasyncsplash start a new thread.
-            _splashthread = null;
-            _splashScreen = null;
+            }
+            else
+            {
+                // With no splash running, clearing these lets the next Showasyncsplash start a
+                // new thread. A running splash clears them itself when its form has closed.
+                _splashthread = null;
+                _splashScreen = null;
+            }
         }
 
         /// <summary>
@@ -507,8 +520,9 @@ namespace SolviZa
             }
             else
             {
-                // Intercept closing request when _fade > 0
-                if (_fade > 0)
+                // Intercept closing request when _fade > 0, unless the fade-out has already run:
+                // the close at its end must go through.
+                if (_fade > 0 && opacityIncrement > 0)
                 {
                     _fade = -_fade;
                     e.Cancel = true;
