@@ -42,6 +42,30 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A section holds 54 blocks of 8 double points or commands, so 440 of either need a second
+        /// section, and every one of them is wired.
+        /// </summary>
+        [Fact]
+        public void DoublePointsAndCommandsPastOneSectionGoOnInASecondSection()
+        {
+            string file = Plant.Save(Ui.NewFolder());
+            string north = Path.Combine(Path.GetDirectoryName(file), "plant", "North");
+            using (var ui = new Ui(file))
+            {
+                CSettings.MaxNumDoubleVariables = 500;
+                CStation station = ui.Main.WEPProjectData.WEPStationsList[0];
+                foreach (var group in new[] { ("DP", "RTU_DATA.DP_", "inputVariable"), ("DC", "RTU_DATA.DC_", "outputVariable") })
+                {
+                    station.WEPDoublePointsValue.WEPNumber = group.Item1 == "DP" ? 440 : 4;
+                    station.WEPDoubleCommandsValue.WEPNumber = group.Item1 == "DC" ? 440 : 4;
+                    ui.Click("miBuildConfiguration");
+                    var pins = new[] { "_1.XBD", "_2.XBD" }.SelectMany(s => XDocument.Load(Path.Combine(north, group.Item1 + "_S" + s)).Descendants(group.Item3));
+                    Assert.Equal(880, pins.Count(p => ((string)p.Attribute("effectiveParameter") ?? "").StartsWith(group.Item2)));
+                }
+            }
+        }
+
         [Fact]
         public void OverlappingGroupsAreRefusedAndNothingIsBuilt()
         {

@@ -1353,7 +1353,7 @@ namespace WadeEditor
                 xmlx.WriteAttributeString("name", name);
 
                 sTypeName = s.WEPTimeSyncValue.WEMGetTypeName(nIndex);
-                if (sTypeName == null) return false;
+                if (sTypeName == null) { xmlx.Close(); return false; }
                 xmlx.WriteAttributeString("typeName", sTypeName);
 
                 sComment = s.WEPTimeSyncValue.WEMGetComment(nIndex);
@@ -1390,7 +1390,8 @@ namespace WadeEditor
             XmlWriter xmlx = null;
 
             CStation.CDoublePoints dp = s.WEPDoublePointsValue;
-            int nSections = utils.WEMNumberSections(dp.WEPNumber, utils.WEPMaxNumberFunctionsPerSection, 16 );
+            // Each BIT_TO_WORD block carries 8 double points (two bits each).
+            int nSections = utils.WEMNumberSections(dp.WEPNumber, utils.WEPMaxNumberFunctionsPerSection, 8 );
             if (dp.WEPNumber > 0)
             {
                 for (int nSection = 1; nSection <= nSections; nSection++)
@@ -1759,7 +1760,8 @@ namespace WadeEditor
             XmlWriter xmlx = null;
 
              CStation.CDoubleCommands dc = s.WEPDoubleCommandsValue;
-            int nSections = utils.WEMNumberSections(dc.WEPNumber, utils.WEPMaxNumberFunctionsPerSection, 16);
+            // Each command block carries 8 double commands (two bits each).
+            int nSections = utils.WEMNumberSections(dc.WEPNumber, utils.WEPMaxNumberFunctionsPerSection, 8);
             if (dc.WEPNumber > 0)
             {
                 for (int nSection = 1; nSection <= nSections; nSection++)      // multiple sections write

@@ -1153,10 +1153,9 @@ namespace WadeEditor
                     int nAmount = 0;
                     if (WEPDataDefsReference != null)
                     {
-                        // Unlike the other groups this reads column 0 of the data definition row,
-                        // while the others read column 1. Keep this in mind when the table layout
-                        // changes.
-                        int nSize = (int)WEPDataDefsReference[0, 0];
+                        // Like the other groups this reads the bit size from column 1 of the data
+                        // definition row.
+                        int nSize = (int)WEPDataDefsReference[0, 1];
                         if (0 < nSize)
                         {
                             nAmount = WEPNumber * nSize / 16;
