@@ -129,14 +129,21 @@ namespace Tests
                 RightClick(grid, 0, "State1");
                 Assert.True(grid.Columns["State1"].ContextMenuStrip.Visible);
                 ToolStripItem find = MenuItem(grid, "State1", "MenuItemFindAndReplace");
+                Exception error = null;
                 Ui.WithDialog(() => find.PerformClick(), dialog =>
                 {
+                    // Replace with no find text leaves the cell as it is.
+                    dialog.Controls.Find("cboxFind", true).Single().Text = "";
+                    error = Record.Exception(() => ((Button)dialog.Controls.Find("btnReplace", true).Single()).PerformClick());
                     dialog.Controls.Find("cboxFind", true).Single().Text = "Active";
                     ((CheckBox)dialog.Controls.Find("chkBoxMatchCase", true).Single()).Checked = true;
                     dialog.Controls.Find("cboxReplace", true).Single().Text = "On";
                     ((ComboBox)dialog.Controls.Find("cboxLookIn", true).Single()).SelectedIndex = 1;
+                    // Replace all after Find next still covers the clicked cell.
+                    ((Button)dialog.Controls.Find("btnFindNext", true).Single()).PerformClick();
                     ((Button)dialog.Controls.Find("btnReplaceAll", true).Single()).PerformClick();
                 });
+                Assert.Null(error);
                 Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("On", r.Cells["State1"].Value));
                 Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("Inactive", r.Cells["State0"].Value));
                 Assert.Equal(name, grid.Rows[0].Cells["Name"].Value);
@@ -164,6 +171,11 @@ namespace Tests
                 });
                 Assert.Null(error);
                 Assert.True(grid.Rows[1].Cells["Comment"].Selected);
+
+                // Copy of the whole grid takes those empty cells as empty text.
+                grid.SelectAll();
+                MenuItem(grid, "Unit", "MenuItemCopy").PerformClick();
+                Assert.Contains("Pump\\@#", Clipboard.GetText());
             }
         }
     }

@@ -222,7 +222,8 @@ namespace WadeEditor
             int iPos;                                                                                                          
                                                                                                                                
             iPos = WEMFind(bMatchCase, sFind, sLookIn);                                                                        
-            if(iPos != -1)                                   
+            // An empty find text matches nothing to replace here.
+            if(iPos != -1 && sFind.Length > 0)
             {                                                                                                                  
                 string sSubStr;                                                                                                
                 string sBuffer;                                                                                                
@@ -269,7 +270,7 @@ namespace WadeEditor
                 {
                     // An empty find text fills only empty cells with the replacement and leaves
                     // non-empty cells unchanged.
-                    cell.Value = cell.Value.ToString().Length == 0 ? WEMInsert(sReplace) : cell.Value;
+                    cell.Value = Convert.ToString(cell.Value).Length == 0 ? WEMInsert(sReplace) : cell.Value;
                 }
             }
         }
@@ -283,7 +284,7 @@ namespace WadeEditor
             DataGridViewCell cell = m_dataGrid.Rows[iRow].Cells[iColumn];
             if (cell.ReadOnly == false)
             {
-                cell.Value = WEMReplace(chkBoxMatchCase.Checked, cboxFind.Text, cboxReplace.Text, (string)cell.Value);
+                cell.Value = WEMReplace(chkBoxMatchCase.Checked, cboxFind.Text, cboxReplace.Text, Convert.ToString(cell.Value));
             }
         }
 
@@ -298,7 +299,7 @@ namespace WadeEditor
                     {
                         if(cboxFind.Text.Length > 0)
                         {
-                            cell.Value = WEMReplace(chkBoxMatchCase.Checked, cboxFind.Text, cboxReplace.Text, (string)cell.Value);
+                            cell.Value = WEMReplace(chkBoxMatchCase.Checked, cboxFind.Text, cboxReplace.Text, Convert.ToString(cell.Value));
                         }
                         else
                         {
@@ -322,6 +323,9 @@ namespace WadeEditor
                     m_dataGrid.Sort(m_dataGrid.Columns[0], System.ComponentModel.ListSortDirection.Ascending);
                     m_dataGrid.SortedColumn.HeaderCell.SortGlyphDirection = System.Windows.Forms.SortOrder.Ascending;
                 }
+                // The walk starts again at the clicked cell, so a match moved to by Find next
+                // does not shorten it.
+                CPoint.StartPoint(cboxLookIn.SelectedIndex == 0 ? true: false, m_clickedCell.ColumnIndex, m_clickedCell.RowIndex, m_dataGrid);
                 // Replace First value
                 WEMReplaceOrInsert(chkBoxMatchCase.Checked, cboxFind.Text, cboxReplace.Text);
 

@@ -499,7 +499,10 @@ namespace WadeEditor
 
                 m_contextMenu = WEMAddContextMenu(3, tsItems, WEMVarsEditContextMenuEventHandler);
 
-                // Event Handler
+                // Event Handler, removed first so that each session keeps one subscription
+                dgvVarsEdit.CellValidating -= new DataGridViewCellValidatingEventHandler(cellValidating);
+                dgvVarsEdit.CellEndEdit -= new DataGridViewCellEventHandler(cellEndEdit);
+                dgvVarsEdit.MouseDown -= new MouseEventHandler(dgvVarsEdit_MouseDown);
                 dgvVarsEdit.CellValidating += new DataGridViewCellValidatingEventHandler(cellValidating);
                 dgvVarsEdit.CellEndEdit += new DataGridViewCellEventHandler(cellEndEdit);
                 dgvVarsEdit.MouseDown += new MouseEventHandler(dgvVarsEdit_MouseDown);
@@ -594,6 +597,7 @@ namespace WadeEditor
                 {
                     CFindAndReplace oWeVarsFind = new CFindAndReplace(ref dgvVarsEdit, ref m_clickedCell, m_Station);
                     oWeVarsFind.ShowDialog();
+                    oWeVarsFind.Dispose();
                 }
 
                 sOption = WEMGetString("MenuItemCopy");
@@ -630,7 +634,7 @@ namespace WadeEditor
                                 // bottom. Example: selecting (col 2,row 5) and (col 3,row 5) gives
                                 // "a\@#0.0;b\@#1.0;". A value that itself contains ";" or "\@#"
                                 // splits wrongly on paste.
-                                sRetVal += (string)(cell.Value) + string.Format("\\@#{0}.{1};", (cell.ColumnIndex - minColIndex), (cell.RowIndex - minRowIndex));
+                                sRetVal += Convert.ToString(cell.Value) + string.Format("\\@#{0}.{1};", (cell.ColumnIndex - minColIndex), (cell.RowIndex - minRowIndex));
                             }
                         }
                     }
