@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using WadeEditor;
 using Xunit;
@@ -36,6 +37,23 @@ namespace Tests
                 Assert.Equal("Breaker Q1", north.WEPSinglePoints.Rows[1]["Comment"]);
                 Assert.Equal("kV", south.WEPMeasured.Rows[0]["Unit"]);
                 Assert.Equal("", south.WEPMeasured.Rows[1]["Unit"]);
+            }
+        }
+
+        [Fact]
+        public void ASaveThatCannotWriteSaysSoAndKeepsTheProjectUnsaved()
+        {
+            string file = Plant.Save(Ui.NewFolder());
+            using (var ui = new Ui(file))
+            {
+                ui.Main.WEPProjectData.WEPStationsList[0].WEPIsDirty = true;
+                string title = ui.Main.Text;
+                object saved = null;
+                string missing = Path.Combine(Ui.NewFolder(), "gone", "plant.config");
+                Assert.Equal(CMain.WEMGetString("Error"), Ui.WithDialog(() => saved = typeof(CMain).GetMethod("save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ui.Main, new object[] { missing })));
+                Assert.False((bool)saved);
+                Assert.Equal(title, ui.Main.Text);
+                Assert.True(ui.Main.WEPProjectData.WEMDirty());
             }
         }
 

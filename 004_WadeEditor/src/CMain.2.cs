@@ -366,6 +366,12 @@ namespace WadeEditor
 
 			try
 			{
+				// The file is written first: a failed write leaves the file name, the dirty flag
+				// and the menus as they were.
+				if (!m_Project.WEMSaveConfig(filename))
+				{
+					throw new IOException();
+				}
 				m_filename = filename;
 				m_dirty = false;
 				m_bExists = true;
@@ -374,7 +380,6 @@ namespace WadeEditor
 
 				this.setFormTitle();
 				this.sbToolTipField.Text = String.Format(WEMGetString("File_open"), filename);
-				m_Project.WEMSaveConfig(filename);
 				mibuild.Enabled = true;
 
 				// Preparing the PLC part needs both a saved file and a successful build.

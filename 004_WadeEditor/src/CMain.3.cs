@@ -55,9 +55,9 @@ namespace WadeEditor
             {
                 m_SystemDatas = new List<CSystemData>();
             }
+            XmlReader xmlReader = null;
             try
             {
-                XmlReader xmlReader;
                 if (sFile != null && File.Exists(sFile))
                 {
                     XmlReaderSettings settings;
@@ -92,7 +92,14 @@ namespace WadeEditor
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                // A read error still releases the file.
+                if (xmlReader != null)
+                {
+                    xmlReader.Close();
+                }
+            }
         }
 
         private static DataTable WEMCreateSystemDataDigitalPoints(CBuilder.CDigitalVariables cData)

@@ -68,7 +68,7 @@ namespace WadeEditor
 					// Attributes are taken in document order, so their names are ignored on load.
 					// WEMSaveQueryCycles writes "cycle1", "cycle2" and so on from slot 1 to keep
 					// that order.
-					for (int i = 0; i < node_cycles.Attributes.Count && i < cycles.WEPData.Length; i++)
+					for (int i = 0; i < node_cycles.Attributes.Count && i + 1 < cycles.WEPData.Length; i++)
 					{
 						cycles.WEPData[i + 1] = Convert.ToInt32(node_cycles.Attributes[i].Value);
 					}
@@ -783,9 +783,9 @@ namespace WadeEditor
 		{
 			bool result = true;
 			this.m_XmlFileName = filename;
+			XmlWriter xmlWriter = null;
 			try
 			{
-				XmlWriter xmlWriter = null;
 				XmlWriterSettings xmlWriterSettings = new XmlWriterSettings();
 				xmlWriterSettings.Indent = true;
 				xmlWriterSettings.IndentChars = "   ";
@@ -870,6 +870,11 @@ namespace WadeEditor
             {
                 result = false;
                 CLogger.Error(ex);
+                // The file is released even when writing failed part way.
+                if (xmlWriter != null)
+                {
+                    xmlWriter.Close();
+                }
             }
             return result;
 		}
