@@ -52,6 +52,10 @@ namespace Tests
                 using (var dialog = OpenDialog(ui))
                 {
                     Assert.True(((ToolStripMenuItem)ui.Field("miPrepareUnityProPart")).Enabled);
+                    // Cancelling the import dialog keeps the new application that was named.
+                    dialog.Controls.Find("textBox1", true).Single().Text = Path.Combine(folder, "North.stu");
+                    Ui.WithDialog(() => ((Button)dialog.Controls.Find("btnUAppImport", true).Single()).PerformClick());
+                    Assert.True(dialog.Controls.Find("btnStart", true).Single().Enabled);
                     Start(dialog, "North", Path.Combine(folder, "North.stu"));
                     Assert.Contains(string.Format(CMain.WEMGetString("File_successfully_created"), "North.rtu.stu"), ui.Log);
                     Assert.Contains(CMain.WEMGetString("Variables_import_done") + ": RTU.XSY", ui.Log);

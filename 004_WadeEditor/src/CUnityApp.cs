@@ -290,9 +290,8 @@ namespace WadeEditor
                     // DDTs
                     foreach (String sFile in files)
                     {
-                        // The extension test is a substring test, so a name that merely contains
-                        // ".xdd", such as "a.xdd.bak", also matches.
-                        if (sFile.ToLower().Contains(".xdd"))
+                        // Only the file's own extension counts, so "a.xdd.bak" is left out.
+                        if (Path.GetExtension(sFile).ToLower().Equals(".xdd"))
                         {
                             WEMImportDdt(sFile);
                         }
@@ -301,7 +300,7 @@ namespace WadeEditor
                     // Variables
                     foreach (String sFile in files)
                     {
-                        if (sFile.ToLower().Contains(".xsy"))
+                        if (Path.GetExtension(sFile).ToLower().Equals(".xsy"))
                         {
                             WEMImportVariables(sFile);
                         }
@@ -310,7 +309,7 @@ namespace WadeEditor
                     // Sections
                     foreach (String sFile in files)
                     {
-                        if (sFile.ToLower().Contains(".xbd"))
+                        if (Path.GetExtension(sFile).ToLower().Equals(".xbd"))
                         {
                             WEMImportXbd(sFile);
                         }
@@ -399,8 +398,10 @@ namespace WadeEditor
                         break;
                 }
 
-                // The project is closed after reading, so the next call opens the file again.
+                // The project and the application are closed after reading, so the next call
+                // opens the file again.
                 WEMCloseProject();
+                WEMCloseApp();
             }
 
             return result;
@@ -444,6 +445,8 @@ namespace WadeEditor
                 libserver = null;
                 libset = null;
                 GC.Collect();
+                // The released server references are only let go once their finalizers have run.
+                GC.WaitForPendingFinalizers();
             }
 
             return bReport;

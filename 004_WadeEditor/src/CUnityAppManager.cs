@@ -649,6 +649,11 @@ namespace WadeEditor
                 Thread.Sleep(250);
                 System.Windows.Forms.Application.DoEvents();
             }
+            else
+            {
+                // A cancelled dialog picks no file.
+                bAccept = false;
+            }
             return bAccept;
 
             #endregion
