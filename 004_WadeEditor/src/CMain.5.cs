@@ -846,12 +846,12 @@ namespace WadeEditor
                     // exists.
                     Properties.Settings.Default.WadeConfigFile = sArgs[i];
                 }
-                else if (sArgs[i].ToLower().Contains("/fw="))
+                else if (sArgs[i].ToLower().StartsWith("/fw="))
                 {
                     String fw = sArgs[i].ToUpper();
                     // The character at index 4 is the one right after "/FW=", and only A or B are
-                    // taken. This assumes the switch sits at the start of the argument.
-                    if (fw[4] == 'A' || fw[4] == 'B')
+                    // taken. A switch with no value is ignored.
+                    if (fw.Length > 4 && (fw[4] == 'A' || fw[4] == 'B'))
                     {
                         Properties.Settings.Default.FirmwareTypeAorB = fw[4];
                     }

@@ -830,6 +830,7 @@ namespace WadeEditor
             Font f = new Font(tabControl1.Font.Name, tabControl1.Font.Size, FontStyle.Bold);
             SolidBrush b = new SolidBrush(Color.Black);
             g.DrawString(tabControl1.TabPages[e.Index].Text, f, b, tab0);
+            p.Dispose(); f.Dispose(); b.Dispose();
         }
 
         /// <summary>

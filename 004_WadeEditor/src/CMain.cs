@@ -550,7 +550,7 @@ namespace WadeEditor
                 {
                     sMsg = station.WEPStationName + ": ";
                     sMsg += String.Format(WEMGetString("Slave_Network_Address_undefined"));
-                    WEMShowMessage(true, sMsg);
+                    WEMShowMessage(bReport, sMsg);
                 }
 
                 object maxValue = station.WEPIntegratedTotalsValue.WEMGetMaxValue();
@@ -563,7 +563,7 @@ namespace WadeEditor
                     sMsg = station.WEPStationName + ": ";
                     String s = WEMGetString("IT_Reset_Value_OOB");
                     sMsg += String.Format(s, station.WEPIntegratedTotalsValue.WEPResetValue, station.WEPIntegratedTotalsValue.WEMGetMaxValue());
-                    WEMShowMessage(true, sMsg);
+                    WEMShowMessage(bReport, sMsg);
                     bOK = false;
                 }
 
@@ -575,7 +575,7 @@ namespace WadeEditor
                 if (station.WEPDeviceConfigValue.WEPCpuIndex == 2 && station.WEPDeviceConfigValue.WEPObjectsMW == 0)
                 {
                     sMsg = station.WEPStationName + ": " + WEMGetString("Wrong_Objects_address");
-                    WEMShowMessage(true, sMsg);
+                    WEMShowMessage(bReport, sMsg);
                     bOK = false;
                 }
 

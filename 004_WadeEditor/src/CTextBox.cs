@@ -90,12 +90,13 @@ namespace WadeEditor
         }
 
         /// <summary>
-        /// If the stored value is no longer valid, for example after the type or maximum changed,
-        /// the box shows "?". Otherwise invalid text is put back to the last valid value.
+        /// If neither the stored value nor the text is valid, for example after the type or
+        /// maximum changed, the box shows "?". A valid text becomes the stored value; otherwise
+        /// invalid text is put back to the last valid value.
         /// </summary>
         protected override void OnMouseLeave(EventArgs e)
         {
-            if (!IsValid(m_PrevValidated))
+            if (!IsValid(m_PrevValidated) && !IsValid(this.Text))
             {
                 m_PrevValidated = "?";
                 this.Text = m_PrevValidated;

@@ -383,9 +383,8 @@ namespace WadeEditor
                         case ENTextBoxType.PositivInt:
                         case ENTextBoxType.PositivInt0:
                             //  ^             // start 
-                            //  [^-]          // Do NOT start with a minus
-                            //  *             // then allow numbers 
-                            sPattern = "^[^-]\\d*";
+                            //  \d*           // digits only, from the first character on
+                            sPattern = "^\\d*";
                             regex = new Regex(@sPattern);
                             match = regex.Match(sText, 0);
                             // PositivInt and PositivInt0 share the same check here; 0 is accepted
@@ -499,9 +498,8 @@ namespace WadeEditor
                         case ENTextBoxType.PositivInt: // Value larger than zero
                         case ENTextBoxType.PositivInt0: // Value larger than or equal to zero
                             //  ^             // start 
-                            //  [^-]          // Do NOT start with a minus
-                            //  *             // then allow numbers 
-                            sPattern = "^[^-]\\d*";
+                            //  \d*           // digits only, from the first character on
+                            sPattern = "^\\d*";
                             Regex regex = new Regex(@sPattern);
                             Match match = regex.Match(sText, 0);
                             if (nType == ENTextBoxType.PositivInt)
@@ -655,6 +653,10 @@ namespace WadeEditor
                 else
                 {
                     treeNode = FindRecursiveByText(sNodeTextSearch, n, treeView);
+                    if (treeNode != null)
+                    {
+                        break;
+                    }
                 }
             }
             return treeNode;
@@ -673,9 +675,13 @@ namespace WadeEditor
                 }
                 else
                 {
-                    // A result from deeper down is kept only if no later sibling resets it to
-                    // null.
+                    // A result from deeper down ends the search, so later siblings cannot reset
+                    // it to null.
                     foundNode = FindRecursiveByText(sNodeTextSearch, tn, treeView);
+                    if (foundNode != null)
+                    {
+                        break;
+                    }
                 }
             }
             return foundNode;
