@@ -83,7 +83,7 @@ namespace UnityProServer
     public interface Cpu : ICpu { }
 
     /// <summary>The project's program: its tasks, each holding the sections of its code.</summary>
-    [ComImport, Guid("7AFD0FF9-CCE7-11D4-A254-0006290515BB"), TypeLibType(4160)]
+    [ComImport, Guid("7AFD0FF9-CCE7-11D4-A254-0006290515BB"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface Program
     {
         [DispId(1)]
@@ -91,7 +91,7 @@ namespace UnityProServer
     }
 
     /// <summary>The project's variables; an import file adds what it declares.</summary>
-    [ComImport, Guid("06BEE8F2-42B8-11D4-A1E9-000629A2F326"), TypeLibType(4160)]
+    [ComImport, Guid("06BEE8F2-42B8-11D4-A1E9-000629A2F326"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface Variables
     {
         [DispId(7)]

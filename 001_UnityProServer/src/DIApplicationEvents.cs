@@ -19,7 +19,7 @@ namespace UnityProServer
     /// The application's outgoing event interface, whose Guid the event provider looks up; the sink
     /// implements it.
     /// </summary>
-    [ComImport, Guid("1527A481-E539-11D3-A1CC-000629A2F326"), TypeLibType(4096), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport, Guid("1527A481-E539-11D3-A1CC-000629A2F326"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface DIApplicationEvents
     {
         [DispId(1)] void BeforeBuildComplete(object a);

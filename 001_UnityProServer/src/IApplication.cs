@@ -9,7 +9,7 @@ namespace UnityProServer
 	/// library, and member order is the vtable order, so members must not be reordered or removed.
 	/// </summary>
 	[Guid("976E88E4-4684-11D4-8215-00104B448E0B")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[ComImport()]
 	public interface IApplication
 	{

@@ -9,7 +9,7 @@ namespace UnityProServer
 	/// server.
 	/// </summary>
 	[Guid("D07185B1-00D0-11D5-A242-0006296240B1")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[ComImport()]
 	public interface IConfiguration
 	{

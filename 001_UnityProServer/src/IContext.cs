@@ -9,7 +9,7 @@ namespace UnityProServer
 	/// control.
 	/// </summary>
 	[Guid("4D09F15C-D306-4DF6-A421-BC8B583CBD6D")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[ComImport()]
 	public interface IContext
 	{

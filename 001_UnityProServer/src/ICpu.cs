@@ -8,7 +8,7 @@ namespace UnityProServer
 	/// COM import of the CPU interface, which only opens and closes its editor.
 	/// </summary>
 	[Guid("A48414B1-0194-11D5-A242-0006296240B1")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[ComImport()]
 	public interface ICpu
 	{

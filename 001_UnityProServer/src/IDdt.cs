@@ -10,7 +10,7 @@ namespace UnityProServer
 	/// </summary>
 	[DefaultMember("Name")]
 	[Guid("92A2EDDC-1A24-11D5-B23A-0002553484A6")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[ComImport()]
 	public interface IDdt
 	{

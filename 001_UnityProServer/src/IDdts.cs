@@ -10,7 +10,7 @@ namespace UnityProServer
 	/// DefaultMember Count means late-bound default access yields the collection size.
 	/// </summary>
 	[DefaultMember("Count")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[Guid("92A2EDDD-1A24-11D5-B23A-0002553484A6")]
 	[ComImport()]
 	public interface IDdts : IEnumerable
@@ -38,12 +38,12 @@ namespace UnityProServer
 		void Export([In][MarshalAs(UnmanagedType.BStr)] string FileNameToExport, [Optional][In] int ExportOption);
 		/// <summary>
 		/// DispId -4 is the standard COM new-enumerator slot, and the marshaler converts
-		/// IEnumVARIANT to IEnumerator so foreach works. TypeLibFunc 64 marks it hidden.
+		/// IEnumVARIANT to IEnumerator so foreach works. TypeLibFunc FHidden marks it hidden.
 		/// </summary>
 		[DispId(-4)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-		[TypeLibFunc(64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		IEnumerator GetEnumerator();
 		/// <summary>
 		/// When no strategy is given, psrImportOptionKeepPrevious is applied.

@@ -10,7 +10,7 @@ namespace UnityProServer
 	/// access to its name.
 	/// </summary>
 	[Guid("92A2EDD8-1A24-11D5-B23A-0002553484A6")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[DefaultMember("Name")]
 	[ComImport()]
 	public interface IDfb

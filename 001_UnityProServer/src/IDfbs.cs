@@ -12,7 +12,7 @@ namespace UnityProServer
 	/// </summary>
 	[DefaultMember("Count")]
 	[Guid("92A2EDD9-1A24-11D5-B23A-0002553484A6")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[ComImport()]
 	public interface IDfbs : IEnumerable
 	{
@@ -42,7 +42,7 @@ namespace UnityProServer
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(-4)]
-		[TypeLibFunc(64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		IEnumerator GetEnumerator();
 		/// <summary>

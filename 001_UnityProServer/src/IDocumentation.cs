@@ -9,7 +9,7 @@ namespace UnityProServer
     /// COM interop contract; the Guid and every DispId must match the server's type library, since
     /// calls are dispatched by those numbers, not by member order or name.
     /// </summary>
-    [Guid("7CE218B2-21E4-11D5-B23C-0002553484A6"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("7CE218B2-21E4-11D5-B23C-0002553484A6"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), ComImport]
     public interface IDocumentation
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]

@@ -6,7 +6,7 @@ namespace UnityProServer
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [Guid("2278ED55-C9EF-11D5-A32C-000629A2F326"), TypeLibType((short) 0x1040), DefaultMember("Name"), ComImport]
+    [Guid("2278ED55-C9EF-11D5-A32C-000629A2F326"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), DefaultMember("Name"), ComImport]
     public interface IEfb
     {
         /// <summary>

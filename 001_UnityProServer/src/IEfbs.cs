@@ -11,7 +11,7 @@ namespace UnityProServer
     /// DefaultMember is Count, so late-bound callers get the count rather than an item when no
     /// member is named.
     /// </summary>
-    [TypeLibType((short) 0x1040), Guid("2278ED5A-C9EF-11D5-A32C-000629A2F326"), DefaultMember("Count"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("2278ED5A-C9EF-11D5-A32C-000629A2F326"), DefaultMember("Count"), ComImport]
     public interface IEfbs : IEnumerable
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
@@ -24,7 +24,7 @@ namespace UnityProServer
         /// DispId -4 is the standard COM enumerator slot; the custom marshaler wraps IEnumVARIANT
         /// so foreach works.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40), DispId(-4)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
     }

@@ -10,7 +10,7 @@ namespace UnityProServer
     /// DispIds are not contiguous here; each must stay as declared so that calls reach the right
     /// server method.
     /// </summary>
-    [DefaultMember("Name"), Guid("554EAE54-4F5B-11D5-88F1-00062926BB4F"), TypeLibType((short) 0x1040), ComImport]
+    [DefaultMember("Name"), Guid("554EAE54-4F5B-11D5-88F1-00062926BB4F"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), ComImport]
     public interface IFctModule
     {
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]

@@ -11,7 +11,7 @@ namespace UnityProServer
     /// DefaultMember is Add with DispId 0, so a late-bound default call on this collection goes to
     /// Add, not to Item.
     /// </summary>
-    [Guid("554EAE52-4F5B-11D5-88F1-00062926BB4F"), DefaultMember("Add"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("554EAE52-4F5B-11D5-88F1-00062926BB4F"), DefaultMember("Add"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), ComImport]
     public interface IFctModules : IEnumerable
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0)]

@@ -6,7 +6,7 @@ namespace UnityProServer
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [Guid("123F4631-CC74-11D5-A32D-000629A2F326"), DefaultMember("Name"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("123F4631-CC74-11D5-A32D-000629A2F326"), DefaultMember("Name"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), ComImport]
     public interface IIODdt
     {
         /// <summary>

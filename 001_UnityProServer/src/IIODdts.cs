@@ -10,7 +10,7 @@ namespace UnityProServer
     /// <summary>
     /// DefaultMember is Count, so a late-bound default call returns the number of elements.
     /// </summary>
-    [DefaultMember("Count"), TypeLibType((short) 0x1040), Guid("011567B1-CC4C-11D5-A32D-000629A2F326"), ComImport]
+    [DefaultMember("Count"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("011567B1-CC4C-11D5-A32D-000629A2F326"), ComImport]
     public interface IIODdts : IEnumerable
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
@@ -20,10 +20,10 @@ namespace UnityProServer
         [return: MarshalAs(UnmanagedType.Struct)]
         object ListModifiedById([In, MarshalAs(UnmanagedType.Struct)] object SignatureBegin, [In, MarshalAs(UnmanagedType.Struct)] object SignatureEnd);
         /// <summary>
-        /// DispId -4 is the COM enumerator; TypeLibFunc 0x40 marks it as hidden in the type
+        /// DispId -4 is the COM enumerator; TypeLibFunc FHidden marks it as hidden in the type
         /// library.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(-4), TypeLibFunc(0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(-4), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
     }

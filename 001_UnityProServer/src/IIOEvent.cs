@@ -9,7 +9,7 @@ namespace UnityProServer
     /// <summary>
     /// DispIds jump over 7; keep each value exactly as declared to match the server.
     /// </summary>
-    [Guid("06727041-CC63-11D4-A254-0006290515BB"), DefaultMember("Name"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("06727041-CC63-11D4-A254-0006290515BB"), DefaultMember("Name"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), ComImport]
     public interface IIOEvent
     {
         [DispId(4), MethodImpl(MethodImplOptions.InternalCall)]

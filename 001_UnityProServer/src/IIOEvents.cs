@@ -10,7 +10,7 @@ namespace UnityProServer
     /// <summary>
     /// DefaultMember is Add at DispId 0, so a late-bound default call creates an event.
     /// </summary>
-    [TypeLibType((short) 0x1040), Guid("DA45CD51-C7A8-11D4-A251-0006290515BB"), DefaultMember("Add"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("DA45CD51-C7A8-11D4-A251-0006290515BB"), DefaultMember("Add"), ComImport]
     public interface IIOEvents : IEnumerable
     {
         [DispId(0), MethodImpl(MethodImplOptions.InternalCall)]

@@ -10,7 +10,7 @@ namespace UnityProServer
     /// DispIds mix hex and decimal (0x10 is 16, 20 is 0x14); the numeric values must still match
     /// the server.
     /// </summary>
-    [TypeLibType((short) 0x1040), DefaultMember("Name"), Guid("096A0962-6EFD-11D5-88FC-00062926BB4F"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), DefaultMember("Name"), Guid("096A0962-6EFD-11D5-88FC-00062926BB4F"), ComImport]
     public interface INetwork
     {
         [DispId(4), MethodImpl(MethodImplOptions.InternalCall)]

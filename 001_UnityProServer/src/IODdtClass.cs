@@ -8,8 +8,8 @@ namespace UnityProServer
     /// ListSubfields fills three out arrays, read position by position as parallel lists.
     /// </summary>
     [global::System.Reflection.DefaultMemberAttribute("Name")]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("123F4632-CC74-11D5-A32D-000629A2F326")]
     public class IODdtClass : UnityProServer.IIODdt, IODdt

@@ -8,8 +8,8 @@ namespace UnityProServer
     /// enumerator.
     /// </summary>
     [global::System.Reflection.DefaultMemberAttribute("Count")]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("011567B2-CC4C-11D5-A32D-000629A2F326")]
     public class IODdtsClass : UnityProServer.IIODdts, IODdts, global::System.Collections.IEnumerable
@@ -33,11 +33,11 @@ namespace UnityProServer
         
         /// <summary>
         /// DispId -4 and the EnumeratorToEnumVariantMarshaler turn the server's IEnumVARIANT into a
-        /// .NET IEnumerator. TypeLibFunc 64 hides the member from browsing tools but leaves it
+        /// .NET IEnumerator. TypeLibFunc FHidden hides the member from browsing tools but leaves it
         /// callable. The marshaler's assembly name must stay exact or the call fails at runtime.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
+        [global::System.Runtime.InteropServices.TypeLibFuncAttribute(global::System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
         [global::System.Runtime.InteropServices.DispIdAttribute(-4)]
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, Cust" +
             "omMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]

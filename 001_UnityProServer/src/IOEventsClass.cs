@@ -7,8 +7,8 @@ namespace UnityProServer
     /// key can be a name or a number as the server allows. Enumeration uses the standard DispId -4.
     /// </summary>
     [global::System.Reflection.DefaultMemberAttribute("Add")]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("5AD05D10-130F-11D5-A24A-0006296240B1")]
     public class IOEventsClass : UnityProServer.IIOEvents, IOEvents, global::System.Collections.IEnumerable

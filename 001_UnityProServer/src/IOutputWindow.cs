@@ -3,10 +3,10 @@
 namespace UnityProServer
 {
     /// <summary>
-    /// Dual dispatch interface, TypeLibType 4160 being dual plus dispatchable. DisplayEditor is the
+    /// Dual dispatch interface. DisplayEditor is the
     /// default member, so a late-bound call with no member name opens the editor.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDual | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [global::System.Reflection.DefaultMemberAttribute("DisplayEditor")]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("5FBA2353-37FE-11D5-88E8-00062926BB4F")]

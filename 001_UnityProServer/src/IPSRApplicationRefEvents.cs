@@ -55,8 +55,8 @@ namespace UnityProServer
     /// binary layout and must not change. Handlers run on the server's callback, and a handler that
     /// throws returns a failure HRESULT to the server.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("C48C8103-FE7A-11D3-A1D0-000629A2F326")]
     public interface IPSRApplicationRefEvents

@@ -6,7 +6,7 @@ namespace UnityProServer
     /// Dual interface for a function module. GetListOfSectionsAttached returns a VARIANT array that
     /// may be empty.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDual | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("D45C9653-540A-11D5-88F4-00062926BB4F")]
     public interface IProgFctModule

@@ -10,7 +10,7 @@ namespace UnityProServer
     /// fails. Keep declaration order, not DispId order, because calls through this interface follow
     /// declared slot order.
     /// </summary>
-    [TypeLibType((short)4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [DefaultMember("Add")]
     [Guid("7AFD0FF6-CCE7-11D4-A254-0006290515BB")]
     [ComImport]
@@ -63,7 +63,7 @@ namespace UnityProServer
     /// <summary>
     /// Same layout rule as ISrs: the Guid must stay as is, and methods keep their declared order.
     /// </summary>
-    [TypeLibType((short)4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [DefaultMember("Name")]
     [Guid("7AFD0FF3-CCE7-11D4-A254-0006290515BB")]
     [ComImport]
@@ -87,7 +87,7 @@ namespace UnityProServer
     /// <summary>
     /// Same layout rule as ISrs applies. Add is the default member here too.
     /// </summary>
-    [TypeLibType((short)4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [DefaultMember("Add")]
     [Guid("7AFD0FF2-CCE7-11D4-A254-0006290515BB")]
     [ComImport]
@@ -120,7 +120,7 @@ namespace UnityProServer
     /// <summary>
     /// Declared order, not DispId order, must be kept when editing this interface.
     /// </summary>
-    [TypeLibType((short)4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [DefaultMember("Name")]
     [Guid("7AFD0FF1-CCE7-11D4-A254-0006290515BB")]
     [ComImport]
@@ -159,7 +159,7 @@ namespace UnityProServer
         void CloseEditorControl([MarshalAs(UnmanagedType.BStr)] string bstrHMIRWPasswrd);
     }
 
-    [TypeLibType((short)4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [DefaultMember("Add")]
     [Guid("7AFD0FF0-CCE7-11D4-A254-0006290515BB")]
     [ComImport]
@@ -195,7 +195,7 @@ namespace UnityProServer
     /// <summary>
     /// Declared order, not DispId order, must be kept when editing this interface.
     /// </summary>
-    [TypeLibType((short)4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("06BEE8F1-42B8-11D4-A1E9-000629A2F326")]
     [ComImport]
     public interface IVariable
