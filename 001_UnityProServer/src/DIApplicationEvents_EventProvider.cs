@@ -112,7 +112,7 @@ namespace UnityProServer
 							// delegate to another instance does not match. Sinks added for other
 							// event kinds have this field null and are skipped.
 							if (eventSinkHelper.m_BeforeBuildCompleteDelegate != null
-							    && eventSinkHelper.m_BeforeBuildCompleteDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_BeforeBuildCompleteDelegate.Equals(handler))
 							{
 								// Only the first match is removed, and the loop stops at once, so
 								// no index after RemoveAt is read.
@@ -194,7 +194,7 @@ namespace UnityProServer
 						{
 							var eventSinkHelper = (DIApplicationEvents_SinkHelper)m_aEventSinkHelpers[i];
 							if (eventSinkHelper.m_AfterBuildCompleteDelegate != null
-							    && eventSinkHelper.m_AfterBuildCompleteDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_AfterBuildCompleteDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -259,7 +259,7 @@ namespace UnityProServer
 						{
 							var eventSinkHelper = (DIApplicationEvents_SinkHelper)m_aEventSinkHelpers[i];
 							if (eventSinkHelper.m_WriteAccessAvailableDelegate != null
-							    && eventSinkHelper.m_WriteAccessAvailableDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_WriteAccessAvailableDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -324,7 +324,7 @@ namespace UnityProServer
 						{
 							var eventSinkHelper = (DIApplicationEvents_SinkHelper)m_aEventSinkHelpers[i];
 							if (eventSinkHelper.m_DisplayStartDelegate != null
-							    && eventSinkHelper.m_DisplayStartDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_DisplayStartDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -389,7 +389,7 @@ namespace UnityProServer
 						{
 							var eventSinkHelper = (DIApplicationEvents_SinkHelper)m_aEventSinkHelpers[i];
 							if (eventSinkHelper.m_DisplayStopDelegate != null
-							    && eventSinkHelper.m_DisplayStopDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_DisplayStopDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -454,7 +454,7 @@ namespace UnityProServer
 						{
 							var eventSinkHelper = (DIApplicationEvents_SinkHelper)m_aEventSinkHelpers[i];
 							if (eventSinkHelper.m_BeforeDownloadDelegate != null
-							    && eventSinkHelper.m_BeforeDownloadDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_BeforeDownloadDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -519,7 +519,7 @@ namespace UnityProServer
 						{
 							var eventSinkHelper = (DIApplicationEvents_SinkHelper)m_aEventSinkHelpers[i];
 							if (eventSinkHelper.m_AfterDownloadDelegate != null
-							    && eventSinkHelper.m_AfterDownloadDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_AfterDownloadDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -584,7 +584,7 @@ namespace UnityProServer
 						{
 							var eventSinkHelper = (DIApplicationEvents_SinkHelper)m_aEventSinkHelpers[i];
 							if (eventSinkHelper.m_AfterSaveDelegate != null
-							    && eventSinkHelper.m_AfterSaveDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_AfterSaveDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -649,7 +649,7 @@ namespace UnityProServer
 						{
 							var eventSinkHelper = (DIApplicationEvents_SinkHelper)m_aEventSinkHelpers[i];
 							if (eventSinkHelper.m_AfterSaveAsDelegate != null
-							    && eventSinkHelper.m_AfterSaveAsDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_AfterSaveAsDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -714,7 +714,7 @@ namespace UnityProServer
 						{
 							var eventSinkHelper = (DIApplicationEvents_SinkHelper)m_aEventSinkHelpers[i];
 							if (eventSinkHelper.m_OnLineDelegate != null
-							    && eventSinkHelper.m_OnLineDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_OnLineDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -779,7 +779,7 @@ namespace UnityProServer
 						{
 							var eventSinkHelper = (DIApplicationEvents_SinkHelper)m_aEventSinkHelpers[i];
 							if (eventSinkHelper.m_OffLineDelegate != null
-							    && eventSinkHelper.m_OffLineDelegate.Equals(handler) == true)
+							    && eventSinkHelper.m_OffLineDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
