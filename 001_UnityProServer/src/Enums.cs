@@ -303,11 +303,6 @@ namespace UnityProServer
         /// "&gt; 0" check always fails, and a "&lt; 0" check is true whenever it is set.
         /// </summary>
         psrExportWithoutDependencies = -2147483648,
-
-        /// <summary>
-        /// The whole application as an XEF exchange file: every part, the configuration included.
-        /// </summary>
-        epsrXEF = psrExportWithDfb | psrExportWithDdt | psrExportWithSr | psrExportWithConf,
     }
 
     
@@ -348,12 +343,6 @@ namespace UnityProServer
 
         
         psrImportOptionRename = 2,
-
-        /// <summary>
-        /// The option the editor imports its generated files with: what they declare replaces
-        /// what the project already holds under the same name.
-        /// </summary>
-        epsrioEncoding = psrImportOptionOverwrite,
     }
 
     

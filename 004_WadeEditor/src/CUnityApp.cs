@@ -207,7 +207,7 @@ namespace WadeEditor
             try
             {
                 Ddts ddts;
-                epsrImportOption epsrOption = epsrImportOption.epsrioEncoding;
+                epsrImportOption epsrOption = epsrImportOption.psrImportOptionOverwrite;
 
                 ddts = m_UProject.Ddts;
                 if (ddts != null)
@@ -227,7 +227,7 @@ namespace WadeEditor
             try
             {
                 Variables vars = m_UProject.Variables;
-                epsrImportOption epsrOption = epsrImportOption.epsrioEncoding;
+                epsrImportOption epsrOption = epsrImportOption.psrImportOptionOverwrite;
 
 
                 if (vars != null)
@@ -253,7 +253,7 @@ namespace WadeEditor
 
             try
             {
-                epsrImportOption epsrOption = epsrImportOption.epsrioEncoding;
+                epsrImportOption epsrOption = epsrImportOption.psrImportOptionOverwrite;
 
                 WEMImportSection(epsrOption, sXbdFile);
                 CUtils.WEMOutputMessage(CMain.WEMGetString("Section_import_done") + ": " + Path.GetFileName(sXbdFile));

@@ -458,9 +458,9 @@ namespace WadeEditor
                     unityApp.WEMAddWadeApp(station);
 
                     sFile = CUtils.WEMMakeRtuFilename(sFile);
-                    // Imported applications are written back in XEF format; .stu files use
-                    // WEMUAppSaveAs instead.
-                    unityApp.WEMUAppExport(sFile, epsrExportOption.epsrXEF);
+                    // Imported applications are written back in XEF format, whole: DFBs, DDTs, SR
+                    // sections and the configuration; .stu files use WEMUAppSaveAs instead.
+                    unityApp.WEMUAppExport(sFile, epsrExportOption.psrExportWithDfb | epsrExportOption.psrExportWithDdt | epsrExportOption.psrExportWithSr | epsrExportOption.psrExportWithConf);
 
                     unityApp.WEMCloseProject();
 
