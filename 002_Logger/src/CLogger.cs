@@ -8,7 +8,7 @@ namespace Logger
     public static class CLogger
     {
         private static string m_sLoggingDir;
-        #region Methodes
+        #region Methods
         /// <summary>
         /// Call this before any logging call, since the log paths are built from m_sLoggingDir.
         /// Each start deletes the previous session's logs.
@@ -35,8 +35,8 @@ namespace Logger
                 string sErrorFile;
                 string sFileHeader;
                 string sErrorMessage;
-                string sTable;
-                string[] sTableContent;
+                string sPathPrefix;
+                string[] sPathParts;
                 int i;
 
                 sErrorFile = m_sLoggingDir + Path.DirectorySeparatorChar + "Errors.log";
@@ -51,23 +51,23 @@ namespace Logger
                 // comma because the default format has none.
                 sFileHeader = DateTime.Now.ToString() + "," + DateTime.Now.Millisecond.ToString();
                 // This is the assembly that called Error, not this logging assembly.
-                sTable = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
+                sPathPrefix = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
 
                 // Drops the last two folders of the calling assembly's directory. For example,
                 // C:\A\B\bin\Debug splits into 5 parts, so parts 0 to 2 give "C:\A\B\", and that
                 // prefix is cut from the exception text. With two or fewer parts, the whole
                 // directory (no trailing separator) is removed instead.
-                sTableContent = sTable.Split(Path.DirectorySeparatorChar);
-                if (sTableContent.Length > 2)
+                sPathParts = sPathPrefix.Split(Path.DirectorySeparatorChar);
+                if (sPathParts.Length > 2)
                 {
-                    sTable = "";
-                    for (i = 0; i <= (sTableContent.Length - 3); i++)
+                    sPathPrefix = "";
+                    for (i = 0; i <= (sPathParts.Length - 3); i++)
                     {
-                        sTable = sTable + sTableContent[i] + Path.DirectorySeparatorChar;
+                        sPathPrefix = sPathPrefix + sPathParts[i] + Path.DirectorySeparatorChar;
                     }
                 }
 
-                sErrorMessage = sErrorMessage.Replace(sTable, "");
+                sErrorMessage = sErrorMessage.Replace(sPathPrefix, "");
                 swErrorFile.WriteLine(sFileHeader + " [ERROR] - " + sErrorMessage);
                 swErrorFile.Close();
             }
@@ -83,8 +83,8 @@ namespace Logger
                 string sWarningFile;
                 string sFileHeader;
                 string sWarningMessage;
-                string sTable;
-                string[] sTableContent;
+                string sPathPrefix;
+                string[] sPathParts;
                 int i;
 
                 sWarningFile = m_sLoggingDir + Path.DirectorySeparatorChar + "Warnings.log";
@@ -92,19 +92,19 @@ namespace Logger
                 swWarningFile = new StreamWriter(sWarningFile, true, System.Text.Encoding.GetEncoding("windows-1252"));
 
                 sFileHeader = DateTime.Now.ToString() + "," + DateTime.Now.Millisecond.ToString();
-                sTable = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
+                sPathPrefix = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
 
-                sTableContent = sTable.Split(Path.DirectorySeparatorChar);
-                if (sTableContent.Length > 2)
+                sPathParts = sPathPrefix.Split(Path.DirectorySeparatorChar);
+                if (sPathParts.Length > 2)
                 {
-                    sTable = "";
-                    for (i = 0; i <= (sTableContent.Length - 3); i++)
+                    sPathPrefix = "";
+                    for (i = 0; i <= (sPathParts.Length - 3); i++)
                     {
-                        sTable = sTable + sTableContent[i] + Path.DirectorySeparatorChar;
+                        sPathPrefix = sPathPrefix + sPathParts[i] + Path.DirectorySeparatorChar;
                     }
                 }
 
-                sWarningMessage = sWarningMessage.Replace(sTable, "");
+                sWarningMessage = sWarningMessage.Replace(sPathPrefix, "");
                 swWarningFile.WriteLine(sFileHeader + " [WARNING] - " + sWarningMessage);
                 swWarningFile.Close();
             }
