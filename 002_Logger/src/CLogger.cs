@@ -138,42 +138,39 @@ namespace Logger
         /// </summary>
         public static string GetExceptionMessages(Exception ex)
         {
-            string message = null;
+            string message = ex.Message;
             int i;
+            if (ex.InnerException != null)
             {
-                message = ex.Message;
-                if (ex.InnerException != null)
-                {
-                    message = message + System.Environment.NewLine + GetExceptionMessages(ex.InnerException);
-                }
+                message = message + System.Environment.NewLine + GetExceptionMessages(ex.InnerException);
+            }
 
-                // Repeated lines keep only their first occurrence, and order is kept. For example,
-                // "A", "B", "A" becomes "A", "B". Empty lines are deduplicated as well.
-                string[] lines = Regex.Split(message, System.Environment.NewLine);
-                for (i = 0; i <= (lines.Length - 1); i++)
+            // Repeated lines keep only their first occurrence, and order is kept. For example,
+            // "A", "B", "A" becomes "A", "B". Empty lines are deduplicated as well.
+            string[] lines = Regex.Split(message, System.Environment.NewLine);
+            for (i = 0; i <= (lines.Length - 1); i++)
+            {
+                for (int j = i + 1; j <= (lines.Length - 1); j++)
                 {
-                    for (int j = i + 1; j <= (lines.Length - 1); j++)
+                    if (lines[j] == lines[i])
                     {
-                        if (lines[j] == lines[i])
-                        {
-                            lines[j] = null;
-                        }
+                        lines[j] = null;
                     }
                 }
+            }
 
-                // The reset to null lets the first kept line go in without a leading newline.
-                message = null;
-                for (i = 0; i <= (lines.Length - 1); i++)
+            // The reset to null lets the first kept line go in without a leading newline.
+            message = null;
+            for (i = 0; i <= (lines.Length - 1); i++)
+            {
+                if (lines[i] != null)
                 {
-                    if (lines[i] != null)
+                    if (message != null)
                     {
-                        if (message != null)
-                        {
-                            message = message + System.Environment.NewLine;
-                        }
-
-                        message = message + lines[i];
+                        message = message + System.Environment.NewLine;
                     }
+
+                    message = message + lines[i];
                 }
             }
 
