@@ -67,7 +67,7 @@ namespace SolviZa
                 pictureBoxSplashBrand.Image = _brandLabel;
             }
 
-            if (_progressBarOn == false)
+            if (!_progressBarOn)
             {
                 smoothProgressBar1.Visible = false;
             }
@@ -475,7 +475,7 @@ namespace SolviZa
                     StartFadeOut();
             }
 
-            if (requestClosing == false)
+            if (!requestClosing)
             {
                 // While not closing, snap to full opacity, because the step check below leaves
                 // opacity just under 1.
@@ -487,7 +487,7 @@ namespace SolviZa
 
             // The timeout was reached with no request, so the fade-out starts here and
             // allowClosing is cleared.
-            if (tickCount > maxTick && requestClosing == false)
+            if (tickCount > maxTick && !requestClosing)
             {
                 requestClosing = true;
                 allowClosing = false;
@@ -514,7 +514,7 @@ namespace SolviZa
 
         private void SplashScreen_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (_showDialogBox == true)
+            if (_showDialogBox)
             {
                 e.Cancel = true;
             }
