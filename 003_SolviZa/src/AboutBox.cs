@@ -163,7 +163,6 @@ namespace SolviZa
             ComponentResourceManager resources = new ComponentResourceManager(typeof(AboutBox));
             // The title always starts from the "Title" resource. With a software name it gets that
             // name appended, so "About" and "Foo" give "About Foo".
-            this.Text = "";
             this.Text = resources.GetString("Title");
 
             if (UrlLink != null)
@@ -522,7 +521,7 @@ namespace SolviZa
         {
             try
             {
-                string aboutBoxFile = EulaGeneralFilePath[this.comboBoxLicenseAgreement.SelectedItem.ToString()].ToString();
+                string aboutBoxFile = EulaGeneralFilePath[this.comboBoxLicenseAgreement.SelectedItem.ToString()];
                 StreamReader objReader = new StreamReader(File.OpenRead(aboutBoxFile), System.Text.Encoding.Default);
                 webBrowserLicenseAgreement.DocumentText = objReader.ReadToEnd();
                 objReader.Close();
