@@ -5,8 +5,6 @@ using System.IO;
 using System.Media;
 using System.Windows.Forms;
 
-using INotifyPropertyChanged = System.ComponentModel.INotifyPropertyChanged;
-using IntPtr = System.IntPtr;
 using Logger;
 using System.Resources;
 
@@ -26,14 +24,14 @@ namespace WadeEditor
 			{
 				try
 				{
-					CStation.CIntegratedTotals OldCIIntegratedTotal;
-					CStation.CIntegratedTotals currentData = new CStation.CIntegratedTotals();
+					CStation.CIntegratedTotals editIntegratedTotals;
+					CStation.CIntegratedTotals oPreviousIntegratedTotals = new CStation.CIntegratedTotals();
 					// Snapshot taken before any change, so the comparison at the end can tell
 					// whether this edit really altered anything.
-					currentData = (CStation.CIntegratedTotals)station.WEPIntegratedTotalsValue.Clone();
+					oPreviousIntegratedTotals = (CStation.CIntegratedTotals)station.WEPIntegratedTotalsValue.Clone();
 					// This is the station's own object, not a copy, so every assignment below goes
 					// straight into the station.
-					OldCIIntegratedTotal = station.WEPIntegratedTotalsValue;
+					editIntegratedTotals = station.WEPIntegratedTotalsValue;
 
 					if (sender is TextBox)
 					{
@@ -42,59 +40,59 @@ namespace WadeEditor
 							case "tboxPrefix":
 								if (bReject)
 								{
-									((TextBox)sender).Text = OldCIIntegratedTotal.WEPPrefix;
+									((TextBox)sender).Text = editIntegratedTotals.WEPPrefix;
 								}
 								else
 								{
-									OldCIIntegratedTotal.WEPPrefix = ((TextBox)sender).Text;
+									editIntegratedTotals.WEPPrefix = ((TextBox)sender).Text;
 								}
 								break;
 							case "tboxNumObjects":
 								if (bReject)
 								{
-									((TextBox)sender).Text = OldCIIntegratedTotal.WEPNumber.ToString();
+									((TextBox)sender).Text = editIntegratedTotals.WEPNumber.ToString();
 								}
 								else
 								{
-									OldCIIntegratedTotal.WEPNumber = CConvert.ToInt32(((TextBox)sender).Text);
+									editIntegratedTotals.WEPNumber = CConvert.ToInt32(((TextBox)sender).Text);
 								}
 								break;
 							case "tboxObjAddress":
 								if (bReject)
 								{
-									((TextBox)sender).Text = OldCIIntegratedTotal.WEPObjectAddress.ToString();
+									((TextBox)sender).Text = editIntegratedTotals.WEPObjectAddress.ToString();
 								}
 								else
 								{
-									OldCIIntegratedTotal.WEPObjectAddress = CConvert.ToInt32(((TextBox)sender).Text);
+									editIntegratedTotals.WEPObjectAddress = CConvert.ToInt32(((TextBox)sender).Text);
                                     // Latching flag: an address above 0 sets it, and setting the
                                     // address back to 0 never clears it here.
-                                    station.WEPReleasedOAC = station.WEPReleasedOAC || (OldCIIntegratedTotal.WEPObjectAddress > 0);
+                                    station.WEPReleasedOAC = station.WEPReleasedOAC || (editIntegratedTotals.WEPObjectAddress > 0);
 								}
 								break;
 							case "tboxResetValue":
 								if (bReject)
 								{
-									((TextBox)sender).Text = OldCIIntegratedTotal.WEPResetValue.ToString();
+									((TextBox)sender).Text = editIntegratedTotals.WEPResetValue.ToString();
 								}
 								else
 								{
 									bool bValid = true;
-									OldCIIntegratedTotal.WEPResetValue = CConvert.ToUInt32(((TextBox)sender).Text, ref bValid);
+									editIntegratedTotals.WEPResetValue = CConvert.ToUInt32(((TextBox)sender).Text, ref bValid);
 								}
 								break;
 							case "tboxStructName":
 								if (bReject)
 								{
-									((TextBox)sender).Text = OldCIIntegratedTotal.WEPStructName;
+									((TextBox)sender).Text = editIntegratedTotals.WEPStructName;
 								}
 								else
 								{
 									string strName = ((TextBox)sender).Text;
-									OldCIIntegratedTotal.WEPStructName = strName;
+									editIntegratedTotals.WEPStructName = strName;
 									// The structure name also becomes the APX section name, so the
 									// two always hold the same text after this edit.
-									OldCIIntegratedTotal.WEPApxSectionName = strName;
+									editIntegratedTotals.WEPApxSectionName = strName;
 								}
 								break;
 							default:
@@ -110,18 +108,18 @@ namespace WadeEditor
 								// The selected index is cast straight to the enum, so the order of
 								// cmbPeriodicEvents must match the order of
 								// ItegratedTotalsPeriodicEventEnum.
-								OldCIIntegratedTotal.WEPPeriodicEvent = (ItegratedTotalsPeriodicEventEnum)((ComboBox)sender).SelectedIndex;
+								editIntegratedTotals.WEPPeriodicEvent = (ItegratedTotalsPeriodicEventEnum)((ComboBox)sender).SelectedIndex;
 								break;
 							case "comboBoxDatatype":
-								OldCIIntegratedTotal.WEPIndexOfDataTypeSelected = ((ComboBox)sender).SelectedIndex;
-								OldCIIntegratedTotal.WEPWadeDataType.WEPDataTypeNameW = ((ComboBox)sender).Text;
-								OldCIIntegratedTotal.WEMSetIndexToDatatypeName(((ComboBox)sender).Text, station);
+								editIntegratedTotals.WEPIndexOfDataTypeSelected = ((ComboBox)sender).SelectedIndex;
+								editIntegratedTotals.WEPWadeDataType.WEPDataTypeNameW = ((ComboBox)sender).Text;
+								editIntegratedTotals.WEMSetIndexToDatatypeName(((ComboBox)sender).Text, station);
 								//DataType update
-								nMaxValue = OldCIIntegratedTotal.WEMDataType();
-								WEMUpdateClientData(OldCIIntegratedTotal.WEMGetMaxValue(), nMaxValue);
+								nMaxValue = editIntegratedTotals.WEMDataType();
+								WEMUpdateClientData(editIntegratedTotals.WEMGetMaxValue(), nMaxValue);
 								break;
 							case "comboBoxCycles":
-								OldCIIntegratedTotal.WEPCycleIndex = ((ComboBox)sender).SelectedIndex;
+								editIntegratedTotals.WEPCycleIndex = ((ComboBox)sender).SelectedIndex;
 								break;
 							default:
 								break;
@@ -129,12 +127,12 @@ namespace WadeEditor
 					}
 					else if (sender is CheckBox && ((CheckBox)sender).Name.Equals("chkBoxPeriodicEventIsUsed"))
 					{
-						OldCIIntegratedTotal.WEPPeriodicEventIsUsed = ((CheckBox)sender).Checked ? true : false;
+						editIntegratedTotals.WEPPeriodicEventIsUsed = ((CheckBox)sender).Checked;
 					}
 
 					// Only sets the dirty flag, never clears it. Re-entering the stored value
 					// leaves the flag as it was.
-					if (!currentData.Equals(OldCIIntegratedTotal))
+					if (!oPreviousIntegratedTotals.Equals(editIntegratedTotals))
 					{
 						station.WEPIsDirty = true;
 					}
@@ -183,10 +181,10 @@ namespace WadeEditor
 				CUtils.WEMSetHelpProvider("6", tblPanel);
 
 				CStation station = m_Project.WEMGetStationData(stationName);
-				CStation.CIntegratedTotals CIIntegratedTotals = station.WEPIntegratedTotalsValue;
+				CStation.CIntegratedTotals integratedTotals = station.WEPIntegratedTotalsValue;
 
-				WadeEDTEnum[] dataTypes = CIIntegratedTotals.WEPWadeDataTypesSelector;
-				string[] dataTypesArray = CIIntegratedTotals.WEPWadeDataType.WEMGetWadeTypeNames(dataTypes);
+				WadeEDTEnum[] dataTypes = integratedTotals.WEPWadeDataTypesSelector;
+				string[] dataTypesArray = integratedTotals.WEPWadeDataType.WEMGetWadeTypeNames(dataTypes);
 
 				// Item order must match ItegratedTotalsPeriodicEventEnum, because the selected
 				// index is stored as that enum.
@@ -217,32 +215,32 @@ namespace WadeEditor
 
 				//======= CONTROLS =====
 				nRow = 0;
-				tbox = CreateTextBox(1, ++nRow, ENTextBoxType.RegularUnityType, CIIntegratedTotals.WEPPrefix,
+				tbox = CreateTextBox(1, ++nRow, ENTextBoxType.RegularUnityType, integratedTotals.WEPPrefix,
 					"tboxPrefix", null, new EventHandler(WEMIntegratedTotalsEventHandler));
 				tbox.MaxLength = 32;
-				tbox = CreateTextBox(1, ++nRow, ENTextBoxType.RegularUnityType, CIIntegratedTotals.WEPStructName,
+				tbox = CreateTextBox(1, ++nRow, ENTextBoxType.RegularUnityType, integratedTotals.WEPStructName,
 					"tboxStructName", null, new EventHandler(WEMIntegratedTotalsEventHandler));
 				tbox.MaxLength = 32;
-				tbox = CreateTextBox(1, ++nRow, ENTextBoxType.PositivInt, Convert.ToString(CIIntegratedTotals.WEPNumber),
+				tbox = CreateTextBox(1, ++nRow, ENTextBoxType.PositivInt, Convert.ToString(integratedTotals.WEPNumber),
 					"tboxNumObjects", null, new EventHandler(WEMIntegratedTotalsEventHandler));
 				// Number of objects is capped at the measured-variable limit.
-				tbox.WEPMaxValue = (System.Object)(CSettings.MaxNumMeasuredVariables);
-				CreateTextBoxA(1, ++nRow, ENTextBoxType.PositivInt, Convert.ToString(CIIntegratedTotals.WEPObjectAddress),
+				tbox.WEPMaxValue = CSettings.MaxNumMeasuredVariables;
+				CreateTextBoxA(1, ++nRow, ENTextBoxType.PositivInt, Convert.ToString(integratedTotals.WEPObjectAddress),
 					"tboxObjAddress", new EventHandler(WEMIntegratedTotalsEnterEventHandler), null, new EventHandler(WEMIntegratedTotalsEventHandler));
 
-				CreateComboBox(1, ++nRow, CIIntegratedTotals.WEPIndexOfDataTypeSelected, dataTypesArray,
+				CreateComboBox(1, ++nRow, integratedTotals.WEPIndexOfDataTypeSelected, dataTypesArray,
 					"comboBoxDatatype", null, new EventHandler(WEMIntegratedTotalsEventHandler));
-				CreateComboBox(1, ++nRow, CIIntegratedTotals.WEPCycleIndex, m_Project.WEPCyclesList,
+				CreateComboBox(1, ++nRow, integratedTotals.WEPCycleIndex, m_Project.WEPCyclesList,
 					"comboBoxCycles", null, new EventHandler(WEMIntegratedTotalsEventHandler));
-				CreateCheckBox(1, ++nRow, CIIntegratedTotals.WEPPeriodicEventIsUsed, "chkBoxPeriodicEventIsUsed", null, new EventHandler(WEMIntegratedTotalsEventHandler));
-				CreateComboBox(1, ++nRow, (int)CIIntegratedTotals.WEPPeriodicEvent, cmbPeriodicEvents, "comboBoxPeriodicEvent",
+				CreateCheckBox(1, ++nRow, integratedTotals.WEPPeriodicEventIsUsed, "chkBoxPeriodicEventIsUsed", null, new EventHandler(WEMIntegratedTotalsEventHandler));
+				CreateComboBox(1, ++nRow, (int)integratedTotals.WEPPeriodicEvent, cmbPeriodicEvents, "comboBoxPeriodicEvent",
 					null, new EventHandler(WEMIntegratedTotalsEventHandler));
 
-				tbox = CreateTextBox(1, ++nRow, ENTextBoxType.PositivInt, Convert.ToString(CIIntegratedTotals.WEPResetValue),
+				tbox = CreateTextBox(1, ++nRow, ENTextBoxType.PositivInt, Convert.ToString(integratedTotals.WEPResetValue),
 					"tboxResetValue", null, new EventHandler(WEMIntegratedTotalsEventHandler));
 				// The reset value limit depends on the data type selected when the page is built.
 				// It is marked auto-updatable so a later data type change can move it.
-				tbox.WEPMaxValue = CIIntegratedTotals.WEMGetMaxValue();
+				tbox.WEPMaxValue = integratedTotals.WEMGetMaxValue();
 				tbox.WEPIsAutoUpdatable = true;
 			}
 			catch (Exception e)
