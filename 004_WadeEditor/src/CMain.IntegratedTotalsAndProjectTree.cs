@@ -508,8 +508,8 @@ namespace WadeEditor
 
 				oItem.NodeTagName = e.Node.Tag.ToString();
 
-				result = (!((CBasics)oItem).StationInWork.Equals(stnName)) ||	                                   // is station changing ?
-						(((CBasics)oItem).TypeInWork != CurrentWorker);		    // is variable type changing ?
+				result = (!oItem.StationInWork.Equals(stnName)) ||	                                   // is station changing ?
+						(oItem.TypeInWork != CurrentWorker);		    // is variable type changing ?
 
 				CUtils.WEMClearBackColor(tvProject);
 			}
@@ -569,7 +569,7 @@ namespace WadeEditor
 					splitContainer2.Panel2.Visible = true;
 				}
 				tblPanel.Visible = true;
-				tblPanel.Tag = ((WorkerEnum)oItem.TypeInWork).ToString();
+				tblPanel.Tag = oItem.TypeInWork.ToString();
 				m_Basics = oItem;
 			}
 			else
