@@ -885,21 +885,19 @@ namespace WadeEditor
 		/// </summary>
 		public int WEMGetComboxIndex(string sElem, string[] sList)
 		{
-			int num = 0;
-			bool flag = sElem.Length > 0;
-			if (flag)
+			int nIndex = 0;
+			if (sElem.Length > 0)
 			{
 				for (int i = 0; i < sList.Length; i++)
 				{
-					bool flag2 = sElem == sList[i];
-					if (flag2)
+					if (sElem == sList[i])
 					{
-						num = i;
+						nIndex = i;
 						break;
 					}
 				}
 			}
-			return num;
+			return nIndex;
 		}
 
         /// <summary>
