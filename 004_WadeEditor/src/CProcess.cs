@@ -35,8 +35,8 @@ namespace WadeEditor
         public static bool WEMIsApplicationRunning(string name, string title)
         {
             bool bReport = false;
-            Process[] pp1 = Process.GetProcessesByName(name);
-            foreach (Process p in pp1)
+            Process[] processes = Process.GetProcessesByName(name);
+            foreach (Process p in processes)
             {
                 int iIndex = p.MainWindowTitle.ToLower().IndexOf(title.ToLower());
                 if (iIndex >= 0)

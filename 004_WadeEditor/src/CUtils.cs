@@ -414,18 +414,18 @@ namespace WadeEditor
                             // 'ä','Ä','ö','Ö','ü','Ü','ß'
                             if (Settings.Default.AppDefaultLanguage == "de")
                             {
-                                string paternUmlauts = (@"[äÄöÖüÜßµ]+");
-                                Regex clRx = new Regex(paternUmlauts);
-                                Match couterclRx = clRx.Match(sText);
-                                fRetVal &= (couterclRx.Length <= 0);
+                                string patternUmlauts = (@"[äÄöÖüÜßµ]+");
+                                Regex umlautRegex = new Regex(patternUmlauts);
+                                Match umlautMatch = umlautRegex.Match(sText);
+                                fRetVal &= (umlautMatch.Length <= 0);
                             }
 
                             if (Settings.Default.AppDefaultLanguage == "en")
                             {
-                                string paternUmlauts = (@"[äÄöÖüÜßµ]+");
-                                Regex clRx = new Regex(paternUmlauts);
-                                Match couterclRx = clRx.Match(sText);
-                                fRetVal &= (couterclRx.Length <= 0);
+                                string patternUmlauts = (@"[äÄöÖüÜßµ]+");
+                                Regex umlautRegex = new Regex(patternUmlauts);
+                                Match umlautMatch = umlautRegex.Match(sText);
+                                fRetVal &= (umlautMatch.Length <= 0);
                             }
                             break;
                         case ENTextBoxType.VersionString:
