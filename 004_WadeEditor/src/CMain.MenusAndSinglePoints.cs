@@ -684,14 +684,14 @@ namespace WadeEditor
         private void miAboutMenu_Click(object sender, EventArgs e)
         {
             Dictionary<string, string> EndUserLicenceAgreement = new Dictionary<string, string>();
-            string appPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location.ToString());
+            string appPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
             EndUserLicenceAgreement.Add("English", appPath + "\\EULA\\language\\1033.html");
             EndUserLicenceAgreement.Add("German", appPath + "\\EULA\\language\\1031.html");
 
-            Dictionary<string, string> ueberspielrechteWeltweit = new Dictionary<string, string>();
-            ueberspielrechteWeltweit.Add("Australia", appPath + "\\EULA\\country\\australia.html");
-            ueberspielrechteWeltweit.Add("China", appPath + "\\EULA\\country\\china.html");
-            ueberspielrechteWeltweit.Add("Germany", appPath + "\\EULA\\country\\germany.html");
+            Dictionary<string, string> CountrySpecificAgreement = new Dictionary<string, string>();
+            CountrySpecificAgreement.Add("Australia", appPath + "\\EULA\\country\\australia.html");
+            CountrySpecificAgreement.Add("China", appPath + "\\EULA\\country\\china.html");
+            CountrySpecificAgreement.Add("Germany", appPath + "\\EULA\\country\\germany.html");
 
             AboutBox a = new AboutBox();
 
@@ -719,7 +719,7 @@ namespace WadeEditor
             null,
             strFirstName, strCompanyName, String.Empty, WadeEditor.Properties.Settings.Default.Partnumber,
             null, strRegInfo, String.Empty,
-            EndUserLicenceAgreement, ueberspielrechteWeltweit,
+            EndUserLicenceAgreement, CountrySpecificAgreement,
             ButtonStatus.ButtonEnable); 
             a.OnClickRegisterButton += new AboutBox.RegisteredHandler(RegisteredEventHandler);
             a.ShowDialog();
@@ -770,9 +770,9 @@ namespace WadeEditor
         public void WEMUpdateSaveMenu(bool bState)
         {
             miFileSave.Enabled = bState & m_bExists;
-            btnSave.Enabled = bState & m_bExists; ;
+            btnSave.Enabled = bState & m_bExists;
             // Save As depends only on there being stations, not on the dirty state.
-            miFileSaveAs.Enabled = m_Project.WEMCount() > 0 ? true : false;
+            miFileSaveAs.Enabled = m_Project.WEMCount() > 0;
             Refresh();
         }
 
