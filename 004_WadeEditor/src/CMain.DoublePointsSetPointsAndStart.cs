@@ -517,7 +517,7 @@ namespace WadeEditor
         {
             CheckBox chkBox = new CheckBox();
 
-            if ((m_CheckBoxList == null) && (m_CheckBoxList == null))
+            if (m_CheckBoxList == null)
             {
                 m_CheckBoxList = new List<CheckBox>();
             }
@@ -553,7 +553,7 @@ namespace WadeEditor
         {
             ComboBox cbCbox = new ComboBox();
 
-            if ((m_ComboBoxList == null) && (m_ComboBoxList == null))
+            if (m_ComboBoxList == null)
             {
                 m_ComboBoxList = new List<ComboBox>();
             }
@@ -673,34 +673,32 @@ namespace WadeEditor
 
             //get arguments given at application start
             String[] sArgs = Environment.GetCommandLineArgs();
+            for (int i = 1; i < sArgs.Length; i++)
             {
-                for (int i = 1; i < sArgs.Length; i++)
+                if (sArgs[i].ToLower().Contains("/lang="))
                 {
-                    if (sArgs[i].ToLower().Contains("/lang="))
+                    int nLangID = 0;
+                    string sArgLang = sArgs[i].ToLower();
+                    // Any /lang= value other than one containing "=de" falls back to English,
+                    // 1031 and 1033 being the matching locale IDs.
+                    if (sArgLang.Contains("=de"))
                     {
-                        int nLangID = 0;
-                        string sArgLang = sArgs[i].ToLower();
-                        // Any /lang= value other than one containing "=de" falls back to English,
-                        // 1031 and 1033 being the matching locale IDs.
-                        if (sArgLang.Contains("=de"))
-                        {
-                            sArgLang = "de";
-                            nLangID = 1031;
-                        }
-                        else
-                        {
-                            sArgLang = "en";
-                            nLangID = 1033;
-                        }
+                        sArgLang = "de";
+                        nLangID = 1031;
+                    }
+                    else
+                    {
+                        sArgLang = "en";
+                        nLangID = 1033;
+                    }
 
-                        // The registry is written only when the argument differs from the current
-                        // choice, so a repeated switch is not rewritten.
-                        if (!sArgLang.Equals(lang, StringComparison.OrdinalIgnoreCase))
-                        {
-                            CRegistryUtils.WritePreferedLanguage(Application.ProductName, sArgLang, nLangID);
-                            lang = sArgLang;
-                            m_sLCID = nLangID.ToString();
-                        }
+                    // The registry is written only when the argument differs from the current
+                    // choice, so a repeated switch is not rewritten.
+                    if (!sArgLang.Equals(lang, StringComparison.OrdinalIgnoreCase))
+                    {
+                        CRegistryUtils.WritePreferedLanguage(Application.ProductName, sArgLang, nLangID);
+                        lang = sArgLang;
+                        m_sLCID = nLangID.ToString();
                     }
                 }
             }
@@ -754,7 +752,7 @@ namespace WadeEditor
             CLogger.Info("Main_FormLoad is starting");
 
             //set the help file
-            string maFileName = System.Reflection.Assembly.GetEntryAssembly().Location.ToString();
+            string maFileName = System.Reflection.Assembly.GetEntryAssembly().Location;
             String helpFilePath = System.IO.Path.GetDirectoryName(maFileName) + "\\Doc\\" + m_sLCID + "\\WadeEditor.CHM";
             helpProvider.HelpNamespace = helpFilePath;
             helpProvider.SetHelpNavigator(this, HelpNavigator.TableOfContents);
