@@ -1473,12 +1473,12 @@ namespace WadeEditor
                                     // which gives <prefix>_1[n] or <prefix>_2[n]. These match the
                                     // two array names that WEMBuildAppDigitalVariable declares for
                                     // double types.
-                                    int semicolon = StrVar.IndexOf('[');
+                                    int bracketPos = StrVar.IndexOf('[');
                                     if ((BitIndex & 1) == 0)
-                                        StrVar = StrVar.Insert(semicolon, "_1");
+                                        StrVar = StrVar.Insert(bracketPos, "_1");
                                     else
                                     {
-                                        StrVar = StrVar.Insert(semicolon, "_2");
+                                        StrVar = StrVar.Insert(bracketPos, "_2");
                                         nPoints++;
                                     }
                                 }
@@ -1835,7 +1835,7 @@ namespace WadeEditor
                             pinsOut.WEMAddPin(false, "ENO", null);
                             pinsOut.WEMAddPin(false, "IN", StrVar);
 
-                            int semicolon = 0;
+                            int bracketPos = 0;
                             // Command outputs are wired in bit pairs, the same way as the double
                             // point inputs. The even bit goes to <prefix>_1[n] and the odd bit to
                             // <prefix>_2[n], and the command counter moves on after each odd bit.
@@ -1844,12 +1844,12 @@ namespace WadeEditor
                                 if (s.WEPDoubleCommandsValue.WEPNumber - 1 >= nPoints)
                                 {
                                     StrVar = ApxReference.Replace("[GrpNum]", utils.WEMArrayBrackets(nPoints));
-                                    semicolon = StrVar.IndexOf('[');
+                                    bracketPos = StrVar.IndexOf('[');
                                     if ((BitIndex & 1) == 0)
-                                        StrVar = StrVar.Insert(semicolon, "_1");
+                                        StrVar = StrVar.Insert(bracketPos, "_1");
                                     else
                                     {
-                                        StrVar = StrVar.Insert(semicolon, "_2");
+                                        StrVar = StrVar.Insert(bracketPos, "_2");
                                         nPoints++;
                                     }
                                 }

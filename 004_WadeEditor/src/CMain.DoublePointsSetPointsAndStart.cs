@@ -602,12 +602,12 @@ namespace WadeEditor
                     if (txt.WEPIsAutoUpdatable == true)
                     {
                         txt.WEPMaxValue = oMaxValue;
-                        double no = Convert.ToDouble(txt.Text);
-                        double nm = Convert.ToDouble(oMaxValue.ToString());
+                        double value = Convert.ToDouble(txt.Text);
+                        double maxValue = Convert.ToDouble(oMaxValue.ToString());
                         switch (nType)
                         {
                             case (int)ENDataType.RealType:
-                                txt.Text = Math.Min(no, nm).ToString();
+                                txt.Text = Math.Min(value, maxValue).ToString();
                                 break;
 
                             case (int)ENDataType.IntType:
@@ -617,7 +617,7 @@ namespace WadeEditor
                             case (int)ENDataType.UsintType:
                                 // Both values are cast to uint, so a negative or fractional value
                                 // is truncated or wrapped before the minimum is taken.
-                                txt.Text = Math.Min((uint)no, (uint)nm).ToString();
+                                txt.Text = Math.Min((uint)value, (uint)maxValue).ToString();
                                 break;
 
                             default:

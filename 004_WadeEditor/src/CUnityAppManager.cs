@@ -957,9 +957,9 @@ namespace WadeEditor
 
         private void btnHelp_Click(object sender, EventArgs e)
         {
-            string s1 = CMain.WEMGetHelpProvider().HelpNamespace.ToString();
-            HelpNavigator s2 = HelpNavigator.TopicId;
-            Help.ShowHelp(this, s1, s2, "10");
+            string sHelpFile = CMain.WEMGetHelpProvider().HelpNamespace.ToString();
+            HelpNavigator navigator = HelpNavigator.TopicId;
+            Help.ShowHelp(this, sHelpFile, navigator, "10");
         }
 
         #endregion
