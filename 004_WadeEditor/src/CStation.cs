@@ -883,7 +883,7 @@ namespace WadeEditor
             public void WEMSetIndexToDatatypeName(string sTypename, CStation station)
             {
                 int n = 0;
-                m_DataDefsReference = CUtils.WEMSetIndexToDatatypeName2(sTypename, ref n);
+                m_DataDefsReference = CUtils.WEMFindDatatypeTranslationRow(sTypename, ref n);
                 m_IndexOfDataTypeTranslationTable = n >= 0 ? n : 0;
             }
 
@@ -1094,7 +1094,7 @@ namespace WadeEditor
                 this.WEPWadeDataType.WEPDataTypeNameW = "BOOL";
                 int iTableIndex = 0;
                 this.WEPDataDefsReference =
-                    CUtils.WEMSetIndexToDatatypeName2(
+                    CUtils.WEMFindDatatypeTranslationRow(
                                         "BOOL",
                                         ref iTableIndex);
                 this.WEPIndexOfDataTypeTranslationTable = iTableIndex;
@@ -1140,7 +1140,7 @@ namespace WadeEditor
                 this.WEPWadeDataType.WEPDataTypeNameW = "DBOOL";
                 int iTableIndex = 0;
                 this.WEPDataDefsReference =
-                    CUtils.WEMSetIndexToDatatypeName2(
+                    CUtils.WEMFindDatatypeTranslationRow(
                                         "DBOOL",
                                         ref iTableIndex);
                 this.WEPIndexOfDataTypeTranslationTable = iTableIndex;
@@ -1229,7 +1229,7 @@ namespace WadeEditor
                 this.WEPWadeDataType.WEPDataTypeNameW = "INT";
                 int iTableIndex = 0;
                 this.WEPDataDefsReference =
-                    CUtils.WEMSetIndexToDatatypeName2(
+                    CUtils.WEMFindDatatypeTranslationRow(
                                         "INT",
                                         ref iTableIndex);
                 this.WEPIndexOfDataTypeTranslationTable = iTableIndex;
@@ -1260,9 +1260,9 @@ namespace WadeEditor
             /// </summary>
             public object CloneMeasuredValue()
             {
-                CMeasured WEMeasuredCopy = (CMeasured)this.MemberwiseClone();
-                WEMeasuredCopy.m_TimeIntegral = new CTimeIntegral();
-                return WEMeasuredCopy;
+                CMeasured measuredCopy = (CMeasured)this.MemberwiseClone();
+                measuredCopy.m_TimeIntegral = new CTimeIntegral();
+                return measuredCopy;
             }
 
             public MeasuredVariationEnum VariationType
@@ -1331,7 +1331,7 @@ namespace WadeEditor
                 this.WEPWadeDataType.WEPDataTypeNameW = "INT";
                 int iTableIndex = 0;
                 this.WEPDataDefsReference =
-                    CUtils.WEMSetIndexToDatatypeName2(
+                    CUtils.WEMFindDatatypeTranslationRow(
                                         "INT",
                                         ref iTableIndex);
                 this.WEPIndexOfDataTypeTranslationTable = iTableIndex;
@@ -1396,7 +1396,7 @@ namespace WadeEditor
                 this.WEPWadeDataType.WEPDataTypeNameW = "UDINT";
                 int iTableIndex = 0;
                 this.WEPDataDefsReference =
-                    CUtils.WEMSetIndexToDatatypeName2(
+                    CUtils.WEMFindDatatypeTranslationRow(
                                         "UDINT",
                                         ref iTableIndex);
                 this.WEPIndexOfDataTypeTranslationTable = iTableIndex;
@@ -1481,7 +1481,7 @@ namespace WadeEditor
                 this.WEPWadeDataType.WEPDataTypeNameW = "BOOL";
                 int iTableIndex = 0;
                 this.WEPDataDefsReference =
-                    CUtils.WEMSetIndexToDatatypeName2(
+                    CUtils.WEMFindDatatypeTranslationRow(
                                         "BOOL",
                                         ref iTableIndex);
                 this.WEPIndexOfDataTypeTranslationTable = iTableIndex;
@@ -1525,7 +1525,7 @@ namespace WadeEditor
                 this.WEPWadeDataType.WEPDataTypeNameW = "DBOOL";
                 int iTableIndex = 0;
                 this.WEPDataDefsReference =
-                    CUtils.WEMSetIndexToDatatypeName2(
+                    CUtils.WEMFindDatatypeTranslationRow(
                                         "DBOOL",
                                         ref iTableIndex);
                 this.WEPIndexOfDataTypeTranslationTable = iTableIndex;

@@ -236,7 +236,7 @@ namespace WadeEditor
         /// <param name="sTypename"></param>
         /// <param name="index"></param>
         /// <returns></returns>
-        public static object[,] WEMSetIndexToDatatypeName2(string sTypename, ref int index)
+        public static object[,] WEMFindDatatypeTranslationRow(string sTypename, ref int index)
         {
             int nIndx = -1;
             object[,] oRow = null;
