@@ -33,7 +33,7 @@ namespace WadeEditor
             m_UProject = null;
 
             // Get Lib Paths form the Registry
-            m_SysLibPath = CRegistryUtils.ReadString(REGLIBSET_KEY, "LibsetPath"); ;
+            m_SysLibPath = CRegistryUtils.ReadString(REGLIBSET_KEY, "LibsetPath");
             m_CustLibPath = CRegistryUtils.ReadString(REGLIBSET_KEY, "CustomPath");
            
             // This always comes out true, because the constructor has just created the broker.
