@@ -2,8 +2,8 @@
 // which cannot be had on this machine. It keeps an application in memory: a project made with
 // NewProject, what the editor's generated files declare when they are imported into it, and a
 // plain XML file that SaveAs/Export write and OpenApplication/ImportProject read back. Its objects
-// implement the server's interfaces of UnityProServer (001). Written from the callers in
-// 004_WadeEditor (CUnityApp, CUnityAppManager); members nobody calls throw NotSupportedException.
+// implement the server's interfaces of UnityProServer. Written from the callers in
+// WadeEditor (CUnityApp, CUnityAppManager); members nobody calls throw NotSupportedException.
 using System;
 using System.Collections;
 using System.Collections.Generic;

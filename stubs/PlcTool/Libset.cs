@@ -1,6 +1,6 @@
 // STAND-IN for the PLC tool's library server (UnityProLibset), which cannot be had on this
 // machine: the libraries of a libset are the sub-folders of its system and custom paths.
-// Written from the caller in 004_WadeEditor (CUnityApp.WEMIsLibraryInstalled).
+// Written from the caller in WadeEditor (CUnityApp.WEMIsLibraryInstalled).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
